@@ -1,0 +1,31 @@
+using WELVOLIA.Common;
+using Bralavia.Business.Account.Domain.Entities;
+
+namespace Bralavia.Business.Account.Adapters.Mappers
+{
+    /// <summary>
+    /// Copies the generate, print, reprint and print-copy settings from the operation voucher
+    /// parameters.
+    /// </summary>
+    public class VoucherParametersMapper
+    {
+        /// <summary>
+        /// A null input yields a new VoucherParameters with default settings, never null.
+        /// </summary>
+        public VoucherParameters MapVoucherParameters(
+            OperationVoucherParams.VoucherParameters modelVoucherParamerers)
+        {
+            if (modelVoucherParamerers == null)
+            {
+                return new VoucherParameters();
+            }
+            return new VoucherParameters
+            {
+                Generate = modelVoucherParamerers.Generate,
+                Print = modelVoucherParamerers.Print,
+                Reprint = modelVoucherParamerers.Reprint,
+                PrintCopy = modelVoucherParamerers.PrintCopy
+            };
+        }
+    }
+}

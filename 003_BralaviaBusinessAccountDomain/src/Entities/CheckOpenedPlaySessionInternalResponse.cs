@@ -1,0 +1,22 @@
+namespace Bralavia.Business.Account.Domain.Entities
+{
+    using Bralavia.Business.Account.Domain.Enums;
+
+    /// <summary>
+    /// This has the same fields as the external response, minus ExternalAccountId.
+    /// </summary>
+    public class CheckOpenedPlaySessionInternalResponse
+    {
+        public long SessionId { get; set; }
+        public long AccountId { get; set; }
+        public long TerminalId { get; set; }
+        public string TerminalName { get; set; }
+        public decimal TotalIn { get; set; }
+        public decimal TotalOut { get; set; }
+        public decimal PlayedAmount { get; set; }
+        public decimal WonAmount { get; set; }
+        public PlaySessionStatus SessionStatus { get; set; }
+        public bool CanBeClosed { get; set; }
+        public System.DateTime SessionDatetime { get; set; }
+    }
+}

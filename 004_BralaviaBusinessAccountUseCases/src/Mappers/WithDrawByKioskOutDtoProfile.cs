@@ -1,0 +1,17 @@
+using AutoMapper;
+using Bralavia.Business.Account.Domain.Entities;
+using Bralavia.Business.Account.Interfaces.Dtos;
+
+namespace Bralavia.Business.Account.UseCases.Mappers
+{
+    /// <summary>
+    /// Maps the kiosk withdrawal response to its output by matching member names.
+    /// </summary>
+    public class WithDrawByKioskOutDtoProfile : Profile
+    {
+        public WithDrawByKioskOutDtoProfile()
+        {
+            CreateMap<WithDrawByKioskResponse, WithDrawByKioskOutDto>();
+        }
+    }
+}
