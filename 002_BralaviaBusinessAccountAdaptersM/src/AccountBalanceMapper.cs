@@ -1,5 +1,4 @@
 using WELVOLIA.Common.MultiPromos;
-using Bralavia.Core.Domain;
 using Bralavia.Business.Account.Domain.Entities;
 
 namespace Bralavia.Business.Account.Adapters.Mappers

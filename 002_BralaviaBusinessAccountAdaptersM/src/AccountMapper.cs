@@ -1,5 +1,4 @@
 using WELVOLIA.Common;
-using Bralavia.Core.Domain;
 using Bralavia.Business.Account.Domain.Entities;
 using Bralavia.Business.Common.Adapters.Mappers;
 

@@ -1,7 +1,6 @@
 using System;
 using WELVOLIA.Common;
 using Bralavia.Business.Account.Domain.Entities;
-using Bralavia.Business.Account.Interfaces.Mappers;
 using Bralavia.Business.Common.Adapters.Mappers;
 
 namespace Bralavia.Business.Account.Adapters.Mappers

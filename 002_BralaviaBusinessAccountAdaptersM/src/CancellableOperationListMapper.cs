@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
 using WELVOLIA.Common;
-using Bralavia.Business.Account.Interfaces.Mappers;
 
 namespace Bralavia.Business.Account.Adapters.Mappers
 {

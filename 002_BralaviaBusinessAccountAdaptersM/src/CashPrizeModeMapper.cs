@@ -1,7 +1,5 @@
 using WELVOLIA.Common;
-using WELVOLIA.Common.OperationVouchers;
 using Bralavia.Business.Account.Domain.Entities;
-using Bralavia.Business.Account.Interfaces.Mappers;
 
 namespace Bralavia.Business.Account.Adapters.Mappers
 {

@@ -1,6 +1,5 @@
 using WELVOLIA.Common;
 using Bralavia.Business.Account.Domain.Entities;
-using Bralavia.Business.Account.Interfaces.Mappers;
 
 namespace Bralavia.Business.Account.Adapters.Mappers
 {

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Linq;
 using WELVOLIA.Common;
 using Bralavia.Business.Account.Domain.Entities;
-using Bralavia.Business.Account.Interfaces.Mappers;
 
 namespace Bralavia.Business.Account.Adapters.Mappers
 {

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Bralavia.Business.Account.Interfaces.Mappers;
 using Bralavia.Business.Account.Domain.Entities;
 using Bralavia.Drawings.Application.BusinessLayer.Dtos;
 

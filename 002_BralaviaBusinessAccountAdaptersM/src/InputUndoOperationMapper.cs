@@ -1,6 +1,5 @@
-using Bralavia.Business.Account.Interfaces.Mappers;
 using WELVOLIA.Common;
-using WELVOLIA.Common.OperationUndo;
+using static WELVOLIA.Common.OperationUndo;
 using Bralavia.Business.Account.Domain.Entities;
 using Bralavia.Business.Common.Adapters.Mappers;
 

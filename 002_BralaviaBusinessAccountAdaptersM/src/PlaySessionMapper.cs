@@ -1,4 +1,4 @@
-using WELVOLIA.Common.CardData;
+using static WELVOLIA.Common.CardData;
 using Bralavia.Business.Account.Domain.Entities;
 using CurrencyMapper = Bralavia.Business.Common.Adapters.Mappers.CurrencyMapper;
 

@@ -1,4 +1,4 @@
-using WELVOLIA.Common.CardData;
+using static WELVOLIA.Common.CardData;
 
 namespace Bralavia.Business.Account.Adapters.Mappers
 {

@@ -1,7 +1,6 @@
 using System;
 using Bralavia.Business.Account.Domain.Enums;
 using Bralavia.Business.Common.Domain.Entities;
-using Bralavia.Business.Common.Domain.Ports.Secondary;
 
 namespace Bralavia.Business.Account.Domain.Entities
 {

@@ -8,5 +8,7 @@ namespace Bralavia.Business.Account.Domain.Enums
         Anonymous = 0
       , Personal = 1
       , All = 2
+      , Credit = 3
+      , Cash = 4
     }
 }

@@ -190,6 +190,12 @@ namespace Bralavia.Business.Account.Domain.Enums
         , CardEncode                        = 179
         , CardPrint                         = 180
 
+        , AccountPromoConsumeCredit         = 181
+        , MassiveCardEgmAdd                 = 182
+        , ChargeForTotalRecharge            = 183
+        , ChargeForTotalRechargePoints      = 184
+        , ChipsSaleRegisterTotal            = 185
+
         // USED FOR CAGE (OperationTypes are in PlayersDb\Account)
         , CageConcepts = 1000000
         , CageConceptsLast = 2000000

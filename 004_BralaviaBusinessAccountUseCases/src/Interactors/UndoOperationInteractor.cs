@@ -119,19 +119,19 @@ namespace Bralavia.Business.Account.UseCases.Interactors
         /// </summary>
         private string UndoOperationErrorType(OperationCode operationCode)
         {
-            if (operationCode.Equals(OperationCode.CASH_IN))
+            if (operationCode.Equals(OperationCode.CashIn))
             {
                 return _accountCommonServices.GetResourceString("STR_UNDO_RECHARGE_ERROR");
             }
-            else if (operationCode.Equals(OperationCode.CHIPS_PURCHASE) || operationCode.Equals(OperationCode.CHIPS_SALE_WITH_RECHARGE))
+            else if (operationCode.Equals(OperationCode.ChipsPurchase) || operationCode.Equals(OperationCode.ChipsSaleWithRecharge))
             {
                 return _accountCommonServices.GetResourceString("STR_UNDO_PURCHASE_CHIPS_ERROR");
             }
-            else if (operationCode.Equals(OperationCode.CHIPS_SALE) || operationCode.Equals(OperationCode.CHIPS_SALE_REGISTER_TOTAL))
+            else if (operationCode.Equals(OperationCode.ChipsSale) || operationCode.Equals(OperationCode.ChipsSaleRegisterTotal))
             {
                 return _accountCommonServices.GetResourceString("STR_UNDO_SALE_CHIPS_ERROR");
             }
-            else if (operationCode.Equals(OperationCode.CASH_ADVANCE))
+            else if (operationCode.Equals(OperationCode.CashAdvance))
             {
                 return _accountCommonServices.GetResourceString("STR_UNDO_CASH_ADVANCE_ERROR");
             }

@@ -231,7 +231,7 @@ namespace Bralavia.Business.Account.UseCases.Validators
             // outside TITO mode.
             if (isCardC2Go && enabledOpenCloseLoop && !titoMode)
             {
-                availableOperations.Add(CreateUndoOperationCodeType(OperationCode.MASSIVE_CARD_EGM_ADD, CashierFormFuncionality.TerminalsOpenCloseLoopConsumeCredit,
+                availableOperations.Add(CreateUndoOperationCodeType(OperationCode.MassiveCardEgmAdd, CashierFormFuncionality.TerminalsOpenCloseLoopConsumeCredit,
                     "STR_UNDO_LAST_OPERATION", massiveCardName));
             }
 
@@ -240,9 +240,9 @@ namespace Bralavia.Business.Account.UseCases.Validators
                 // Which chip purchase code is undoable depends on whether chip and credit
                 // operations are integrated for this card kind.
                 availableOperations.Add(!integratedChipAndCreditOperations ? //Undo "Pasar a fichas" operations
-                    CreateUndoOperationCodeType(OperationCode.CHARGE_FOR_TOTAL_RECHARGE_POINTS, CashierFormFuncionality.UndoLastChipsPurchase,
+                    CreateUndoOperationCodeType(OperationCode.ChargeForTotalRechargePoints, CashierFormFuncionality.UndoLastChipsPurchase,
                         "STR_UNDO_LAST_OPERATION_PURCHASE_CHIPS") : 
-                    CreateUndoOperationCodeType(OperationCode.CHARGE_FOR_TOTAL_RECHARGE, CashierFormFuncionality.UndoLastChipsPurchase,
+                    CreateUndoOperationCodeType(OperationCode.ChargeForTotalRecharge, CashierFormFuncionality.UndoLastChipsPurchase,
                         "STR_UNDO_LAST_OPERATION_PURCHASE_CHIPS"));
 
                 // The chip sale undo also needs GamingTables enabled, as it is nested inside that
@@ -250,16 +250,16 @@ namespace Bralavia.Business.Account.UseCases.Validators
                 if (chipsSaleEnabled)
                 {
                     availableOperations.Add(!integratedChipAndCreditOperations ?
-                       CreateUndoOperationCodeType(OperationCode.CHIPS_SALE, CashierFormFuncionality.UndoLastChipsSellBuy,
+                       CreateUndoOperationCodeType(OperationCode.ChipsSale, CashierFormFuncionality.UndoLastChipsSellBuy,
                            "STR_UNDO_LAST_OPERATION_SALE_CHIPS") :
-                           CreateUndoOperationCodeType(OperationCode.CHIPS_SALE_WITH_RECHARGE, CashierFormFuncionality.UndoLastChipsPurchase,
+                           CreateUndoOperationCodeType(OperationCode.ChipsSaleWithRecharge, CashierFormFuncionality.UndoLastChipsPurchase,
                         "STR_UNDO_LAST_OPERATION_PURCHASE_CHIPS"));
                 }
             }
 
             if (enabledCashAdvance)
             {
-                availableOperations.Add(CreateUndoOperationCodeType(OperationCode.CASH_ADVANCE, CashierFormFuncionality.UndoCashAdvance,
+                availableOperations.Add(CreateUndoOperationCodeType(OperationCode.CashAdvance, CashierFormFuncionality.UndoCashAdvance,
                     "STR_UNDO_LAST_OPERATION_CASH_ADVANCE"));
             }
 

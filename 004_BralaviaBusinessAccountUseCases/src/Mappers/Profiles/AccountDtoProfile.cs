@@ -36,7 +36,7 @@ namespace Bralavia.Business.Account.UseCases.Mappers.Profiles
             CreateMap<AccountPromoCreditType, AccountPromoCreditTypeDto>();
             // Turns the count per promo credit type into a list of pairs; a null dictionary gives
             // an empty list, not null.
-            CreateMap<Dictionary<AccountPromoCreditType, int>, List<NumberOfAccountPromoCreditTypeDto>>().ConvertUsing(src => {
+            CreateMap<Dictionary<AccountPromoCreditType, int>, List<NumberOfAccountPromoCreditTypeDto>>().ConvertUsing((src, dest) => {
                 var promoCredits = new List<NumberOfAccountPromoCreditTypeDto>();
                 
                 if(src != null)

@@ -38,7 +38,7 @@ namespace Bralavia.Business.Account.UseCases.Mappers.Profiles
 
       // Promos
       CreateMap<List<NumberOfAccountPromoCreditTypeDto>, Dictionary<AccountPromoCreditType, int>>()
-        .ConvertUsing(src =>
+        .ConvertUsing((src, dest) =>
         {
           Dictionary<AccountPromoCreditType, int> dict = new Dictionary<AccountPromoCreditType, int>();
           if (src != null)

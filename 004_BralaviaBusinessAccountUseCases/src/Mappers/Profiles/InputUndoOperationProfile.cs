@@ -18,8 +18,8 @@ namespace Bralavia.Business.Account.UseCases.Mappers.Profiles
 
       // InputUndoOperation
       CreateMap<UndoOperationInDto, InputUndoOperation>()
-        .ForMember(dest => dest.Account, opt => opt.ResolveUsing((r,u) => new Domain.Entities.Account()))
-        .ForMember(dest => dest.GenerateVoucherForUndo, opt => opt.UseValue(true));
+        .ForMember(dest => dest.Account, opt => opt.MapFrom((r,u) => new Domain.Entities.Account()))
+        .ForMember(dest => dest.GenerateVoucherForUndo, opt => opt.MapFrom(r => true));
     }
   }
 }

@@ -31,7 +31,7 @@ namespace Bralavia.Business.Account.UseCases.Mappers.Profiles
           CreateMap<CurrencyExchangeResultDto, CurrencyExchangeResult>();
 
           // Operation Code
-          CreateMap<Interfaces.Dtos.Enums.OperationCodeDto, Domain.Enums.OperationCode>();
+          CreateMap<OperationCodeDto, Domain.Enums.OperationCode>();
 
           // RechargeIn
           CreateMap<RechargeInDto, Recharge>();

@@ -1,0 +1,7 @@
+namespace Bralavia.Business.Common.Domain.Entities
+{
+    public class Percentage
+    {
+        public decimal Decimal { get; set; }
+    }
+}

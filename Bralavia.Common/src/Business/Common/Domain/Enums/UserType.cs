@@ -1,0 +1,7 @@
+namespace Bralavia.Business.Common.Domain.Enums
+{
+    public enum UserType
+    {
+        System = 1
+    }
+}

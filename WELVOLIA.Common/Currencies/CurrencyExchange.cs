@@ -1,0 +1,15 @@
+using System;
+
+namespace WELVOLIA.Common
+{
+  public static partial class CurrencyExchange
+  {
+    /// <summary>
+    /// The ISO code of the national currency: general param RegionalOptions/CurrencyISOCode.
+    /// </summary>
+    public static String GetNationalCurrency()
+    {
+      return GeneralParam.GetString("RegionalOptions", "CurrencyISOCode", "USD");
+    }
+  }
+}
