@@ -16,7 +16,7 @@ CREATE TABLE ACCOUNTS
   AC_EXTERNAL_REFERENCE  TEXT,
   AC_CURRENT_TERMINAL_ID      INTEGER,
   AC_CURRENT_PLAY_SESSION_ID  INTEGER,
-  AC_CREDIT_CASH_TYPE         INTEGER,
+  AC_CREDIT_CASH_TYPE         INTEGER,  -- the account's kind as AccountType: 3 credit, 4 cash
   AC_TRACK_DATA          TEXT,
   AC_HOLDER_NAME         TEXT,
   AC_HOLDER_EMAIL_01     TEXT,
@@ -67,7 +67,9 @@ CREATE TABLE ACCOUNT_OPERATIONS
   AO_AMOUNT               DECIMAL(20,2) NOT NULL DEFAULT 0,
   AO_RE_DELTA             DECIMAL(20,2) NOT NULL DEFAULT 0,
   AO_PROMO_RE_DELTA       DECIMAL(20,2) NOT NULL DEFAULT 0,
-  AO_PROMO_NR_DELTA       DECIMAL(20,2) NOT NULL DEFAULT 0
+  AO_PROMO_NR_DELTA       DECIMAL(20,2) NOT NULL DEFAULT 0,
+  AO_UNDO_STATUS          INTEGER NOT NULL DEFAULT 0,
+  AO_UNDO_OPERATION_ID    INTEGER
 );
 
 -- Cashier: users (one system user per type), cashier terminals and cashier sessions
@@ -95,6 +97,14 @@ CREATE TABLE CASHIER_SESSIONS
   CS_STATUS         INTEGER NOT NULL DEFAULT 0,
   CS_OPENING_DATE   DATETIME NOT NULL,
   CS_CLOSING_DATE   DATETIME
+);
+
+-- Cashier permissions: the functionalities (CashierFormFuncionality values) granted to each user
+CREATE TABLE GUI_USER_PERMISSIONS
+(
+  GUP_USER_ID         INTEGER NOT NULL,
+  GUP_FUNCTIONALITY   INTEGER NOT NULL,
+  PRIMARY KEY (GUP_USER_ID, GUP_FUNCTIONALITY)
 );
 
 -- External kiosk: kiosks (COUNTR), their max payout, sessions, activity, transactions and log

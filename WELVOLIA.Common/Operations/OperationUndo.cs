@@ -1,5 +1,4 @@
 using System;
-using System.Collections;
 using Bralavia.Business.Account.Domain.Enums;
 
 namespace WELVOLIA.Common
@@ -21,11 +20,6 @@ namespace WELVOLIA.Common
       public Boolean TransferToTerminalOperation { get; set; }
       public Boolean UseTodayOpening { get; set; }
       public Boolean ForceUndoTPV { get; set; }
-    }
-
-    public static Boolean UndoOperation(InputUndoOperation InputUndoOperation, out ArrayList VoucherList)
-    {
-      throw new NotImplementedException();
     }
   }
 }

@@ -1,5 +1,5 @@
 using System;
-using WSI.Common;
+using WELVOLIA.Common;
 using Bralavia.Logger;
 
 namespace ExternalKiosk.Business

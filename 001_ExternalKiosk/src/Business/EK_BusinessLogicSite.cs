@@ -1,5 +1,5 @@
 using SplitController = Bralavia.Taxes.Application.Controllers.SplitController;
-using ExternalKiosk.Classes.Common.Enums;
+using static ExternalKiosk.Classes.Common.Enums;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -9,13 +9,11 @@ using System.Runtime.CompilerServices;
 using System.Text;
 using ExternalKiosk.Classes.Response;
 using CashIO;
-using WSI.Common;
-using WSI.Common.CountR;
-using WSI.Common.ExternalPaymentAndSaleValidation;
-using WSI.Common.Generic;
-using WSI.Common.MultiPromos;
-using WSI.CommonA;
-using WSI.CommonA.TerminalDraw;
+using WELVOLIA.Common;
+using WELVOLIA.Common.CountR;
+using WELVOLIA.Common.ExternalPaymentAndSaleValidation;
+using WELVOLIA.Common.MultiPromos;
+using WELVOLIA.CommonA.TerminalDraw;
 using Bralavia.Constants.Legacy;
 using Bralavia.Database;
 using Bralavia.Enums;
@@ -23,9 +21,9 @@ using Bralavia.Logger;
 using Bralavia.Taxes.Application.BusinessLayer.Split.Dtos;
 using Bralavia.Taxes.Application.Controllers.Interfaces;
 using Bralavia.Vouchers.Application.Common.VoucherBusinessLogic;
-using CashAmount = WSI.Common.CashAmount;
-using CashierSessionInfo = WSI.Common.CashierSessionInfo;
-using OperationCode = WSI.Common.OperationCode;
+using CashAmount = WELVOLIA.Common.CashAmount;
+using CashierSessionInfo = WELVOLIA.Common.CashierSessionInfo;
+using OperationCode = Bralavia.Business.Account.Domain.Enums.OperationCode;
 using Voucher = Bralavia.Vouchers.Application.VoucherBusinessLogics.Voucher;
 using VoucherMBCardDepositCash = Bralavia.Vouchers.Application.VoucherBusinessLogics.VoucherMBCardDepositCash;
 
@@ -108,7 +106,7 @@ namespace ExternalKiosk.Business
         }
 
         ExternalTrackData _card_site_track_data = new ExternalTrackData(TrackData);
-        if (!WSI.Common.CardData.CheckTrackdataSiteId(_card_site_track_data))
+        if (!WELVOLIA.Common.CardData.CheckTrackdataSiteId(_card_site_track_data))
         {
           throw new Exception("Unauthorized - GetCardType. Card: " + TrackData + " doesn't belong to this site.");
         }
@@ -882,7 +880,7 @@ namespace ExternalKiosk.Business
       Misc.WriteLog("[KR_BusinessLogicSite] Withdraw (Post withdraw)", Log.Type.Message);
       try
       {
-        _operation_code = OperationCode.NOT_SET;
+        _operation_code = OperationCode.NotSet;
         _operation_id = 0;
         _chips_amount = 0;
         voucher_id = 0;

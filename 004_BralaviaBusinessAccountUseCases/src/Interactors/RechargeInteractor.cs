@@ -30,8 +30,8 @@ namespace Bralavia.Business.Account.UseCases.Interactors
         {
             _accountCommonServices = accountCommonServices ?? throw new ArgumentNullException("accountCommonServices");
             _accountRepository = accountRepository ?? throw new ArgumentNullException("accountRepository");
-            // The builder is created once per instance and never reset, so each Handle call adds
-            // to what earlier calls on the same instance left.
+            // The builder is created once per instance; Create hands back what a Handle call added
+            // and starts the next result empty.
             _builder = new RequestResultBuilder<RechargeOutDto>();
             _domainToOutDtoMapper = new Mapper<RechargeOutputParameters, RechargeOutDto>(new VoucherProfile(), new AccountDtoProfile(), new RechargeOutDtoProfile());
             _inDtoToDomainMapper = new Mapper<RechargeInDto, Recharge>(new AccountProfile(), new RechargeProfile());

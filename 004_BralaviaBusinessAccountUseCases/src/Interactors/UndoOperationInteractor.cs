@@ -43,8 +43,7 @@ namespace Bralavia.Business.Account.UseCases.Interactors
             _generalParamServices = generalParamServices ?? throw new ArgumentNullException("generalParamServices");
             _accountRepository = accountRepository ?? throw new ArgumentNullException("accountRepository");
             _operationRepository = operationRepository ?? throw new ArgumentNullException("operationRepository");
-            // One builder per instance with no reset, so results pile up if Handle runs more than
-            // once on the same object.
+            // One builder per instance; Create starts the next result empty.
             _builder = new RequestResultBuilder<UndoOperationOutDto>();
             _domainToOutDtoMapper = new Mapper<OutputUndoOperation, UndoOperationOutDto>(new VoucherProfile(), new UndoOperationOutDtoProfile());
             _inDtoToDomainMapper = new Mapper<UndoOperationInDto, InputUndoOperation>(new InputUndoOperationProfile());

@@ -5,13 +5,14 @@ using Bralavia.Business.Account.Interfaces.Dtos;
 namespace Bralavia.Business.Account.UseCases.Mappers
 {
     /// <summary>
-    /// Maps the kiosk withdrawal response to its output by matching member names.
+    /// Maps the kiosk withdrawal responses, full and partial, to their outputs by matching member names.
     /// </summary>
     public class WithDrawByKioskOutDtoProfile : Profile
     {
         public WithDrawByKioskOutDtoProfile()
         {
             CreateMap<WithDrawByKioskResponse, WithDrawByKioskOutDto>();
+            CreateMap<PartialWithDrawByKioskResponse, PartialWithDrawByKioskOutDto>();
         }
     }
 }

@@ -32,6 +32,7 @@ namespace Bralavia.Business.Account.UseCases.Validators
         /// </summary>
         public override bool Validate()
         {
+            ErrorMessage = null;
             if (IsValid) ValidateAccountId();
 
             return IsValid;

@@ -33,6 +33,7 @@ namespace Bralavia.Business.Account.UseCases.Validators
         /// </summary>
         public override bool Validate()
         {
+            ErrorMessage = null;
             if (IsValid) ValidateAccountExternalId();
 
             if (IsValid) ValidateReason();

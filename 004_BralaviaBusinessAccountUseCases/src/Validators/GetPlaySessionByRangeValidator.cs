@@ -22,6 +22,7 @@ namespace Bralavia.Business.Account.UseCases.Validators
 
         public override bool Validate()
         {
+            ErrorMessage = null;
             if (IsValid) ValidateTerminalName();
             if (IsValid) ValidateDateFrom();
             if (IsValid) ValidateDateTo();

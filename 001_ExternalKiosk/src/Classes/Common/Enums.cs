@@ -18,6 +18,8 @@ namespace ExternalKiosk.Classes.Common
             Unauthorized=401,
             Forbidden=403,
             NotFound=404,
+            AccountInPlaySession=409,
+            VoucherNotCreated=500,
         }
 
     }

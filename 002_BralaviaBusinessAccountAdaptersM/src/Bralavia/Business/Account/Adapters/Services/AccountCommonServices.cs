@@ -10,6 +10,7 @@ using Bralavia.Business.Common.Domain.Enums;
 using Bralavia.Core.Adapters.DataAccess;
 using Bralavia.Core.Interfaces;
 using Bralavia.Database;
+using Bralavia.Enums;
 using ExternalKiosk.Business;
 using ExternalKiosk.Classes.Request;
 using ExternalKiosk.Classes.Response;
@@ -29,14 +30,12 @@ namespace Bralavia.Business.Account.Adapters.Services
     /// </summary>
     public partial class AccountCommonServices : Repository, IAccountCommonServices
     {
-        private readonly AccountMapper _accountMapper;
         private readonly CurrencyMapper _currencyMapper;
         private readonly CashierSessionInfoMapper _cashierSessionInfoMapper;
         private readonly RechargeParametersMapper _rechargeParametersMapper;
 
         public AccountCommonServices(IWgdbConnectionAdapter connection) : base(connection)
         {
-            _accountMapper = new AccountMapper();
             _currencyMapper = new CurrencyMapper();
             _cashierSessionInfoMapper = new CashierSessionInfoMapper();
             _rechargeParametersMapper = new RechargeParametersMapper();
@@ -86,16 +85,10 @@ namespace Bralavia.Business.Account.Adapters.Services
         /// </summary>
         public CashierSessionInfo GetSystemCashierSessionInfo(UserType UserType)
         {
-            WELVOLIA.Common.CashierSessionInfo session;
-
-            using (var trx = new DB_TRX())
+            var session = Cashier.GetSystemCashierSessionInfo((GU_USER_TYPE)UserType, null, Environment.MachineName);
+            if (session == null)
             {
-                session = Cashier.GetSystemCashierSessionInfo(MapUserType(UserType), trx.SqlTransaction, Environment.MachineName);
-                if (session == null)
-                {
-                    return null;
-                }
-                trx.SqlTransaction.Commit();
+                return null;
             }
 
             var cashierSessionInfo = _cashierSessionInfoMapper.MapCashierSessionInfo(session);
@@ -140,8 +133,8 @@ namespace Bralavia.Business.Account.Adapters.Services
 
         /// <summary>
         /// Adds the amounts to the account in one transaction and writes the operation with the
-        /// given code. The exchange, cash desk draw, operation id and junket arguments take no part
-        /// in a plain recharge.
+        /// given code. The promotion, won lock, spent, exchange, cash desk draw, operation id and
+        /// junket arguments take no part in a plain recharge.
         /// </summary>
         public bool DB_CardCreditAdd(Domain.Entities.Account Account,
                                      Currency RedeemableAmountToAdd,
@@ -163,10 +156,9 @@ namespace Bralavia.Business.Account.Adapters.Services
 
             using (var trx = new DB_TRX())
             {
-                if (!Accounts.DB_CardCreditAdd(_accountMapper.MapCardData(Account),
+                if (!Accounts.DB_CardCreditAdd(Account.Id,
                                                _currencyMapper.MapCurrency(RedeemableAmountToAdd),
                                                _currencyMapper.MapCurrency(NotRedeemableAmount),
-                                               PromotionId,
                                                OpCode,
                                                _cashierSessionInfoMapper.MapCashierSessionInfo(CashierSessionInformation),
                                                out outputParams,
@@ -283,11 +275,6 @@ namespace Bralavia.Business.Account.Adapters.Services
             code = serviceResponse.code.ToString();
 
             return false;
-        }
-
-        private static GU_USER_TYPE MapUserType(UserType userType)
-        {
-            return GU_USER_TYPE.SYS_SYSTEM;
         }
     }
 }

@@ -10,14 +10,28 @@ namespace Bralavia.Business.Common.Adapters.Services
     /// </summary>
     public class CashierServices : ICashierServices
     {
+        private CashierSessionInfo _userLoggedIn;
+
         public void SetUserLoggedIn(CashierSessionInfo cashierSessionInfo)
         {
-            throw new NotImplementedException();
+            _userLoggedIn = cashierSessionInfo;
         }
 
+        /// <summary>
+        /// Reads the grants of the logged-in user (GUI_USER_PERMISSIONS); false when no user is
+        /// logged in.
+        /// </summary>
         public bool CheckPermissions(CashierFormFuncionality cashierFormFuncionality, TypeOperation typeOperation, out string error)
         {
-            throw new NotImplementedException();
+            error = string.Empty;
+            if (_userLoggedIn != null && WELVOLIA.Common.ProfilePermissions.IsGranted(_userLoggedIn.UserId, (int)cashierFormFuncionality))
+            {
+                return true;
+            }
+
+            error = WELVOLIA.Common.Resource.String("STR_CASHIER_PERMISSION_NOT_GRANTED", _userLoggedIn?.UserName, cashierFormFuncionality);
+
+            return false;
         }
     }
 }

@@ -1,0 +1,131 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Data;
+using System.Data.SqlClient;
+using System.Text;
+using Bralavia.Business.Account.Domain.Enums;
+using Bralavia.Constants.Legacy;
+using Bralavia.Logger;
+using Bralavia.Taxes.Application.BusinessLayer.Split;
+using Bralavia.Taxes.Application.BusinessLayer.Split.Dtos;
+using Bralavia.Vouchers.Application.VoucherBusinessLogics;
+using WELVOLIA.Common.ExternalPaymentAndSaleValidation;
+using WELVOLIA.Common.MultiPromos;
+
+namespace WELVOLIA.Common
+{
+  public static class AccountsRedeem
+  {
+    /// <summary>
+    /// Redeems the account's credit in the caller's transaction: works out the redeem (the whole
+    /// balance with TOTAL_REDEEM, else the one that pays Amount), debits its gross amount
+    /// (redeemable first, then promotional redeemable), lowers the max devolution by its
+    /// devolution part and writes the operation (code CashOut when NotSet is given). Returns the
+    /// operation id and, when PrintVoucher, the voucher listing the concepts. The payment order,
+    /// validation numbers, source operation and ticket arguments do not change a cash redeem.
+    /// </summary>
+    public static Boolean DB_CardCreditRedeem(Int64 AccountId, WithholdData Withhold, PaymentOrder PaymentOrder, Decimal Amount,
+                                              CASH_MODE CashMode, List<VoucherValidationNumber> ValidationNumbers,
+                                              CreditRedeemSourceOperationType SourceOperationType, String SourceReference,
+                                              OperationCode OperationCode, SqlTransaction SqlTrx, Boolean IsSystemRedeem,
+                                              CashierSessionInfo CashierSessionInfo, out Currency ChipsAmount, out ArrayList VoucherList,
+                                              out Boolean OneIsOpen, out String ErrorStr, ref Int64 OperationId,
+                                              String TicketNumber, String Comment, Int64 RelatedOperationId, Int32 TerminalId,
+                                              Boolean IsChipsSale, Boolean PrintVoucher)
+    {
+      CardData _card;
+      ResponseDto<TypeSplitsDto> _splits;
+      CashAmount _cash_amount;
+      PromoBalance _chips_prize;
+      TYPE_CASH_REDEEM _to_redeem;
+      TYPE_CASH_REDEEM _to_promo;
+      TYPE_CASH_REDEEM _to_offer;
+      Decimal _re_debit;
+      Decimal _promo_re_debit;
+      StringBuilder _sb;
+      Dictionary<String, Decimal> _concepts;
+
+      ChipsAmount = 0;
+      VoucherList = new ArrayList();
+      OneIsOpen = false;
+      ErrorStr = String.Empty;
+
+      try
+      {
+        _card = new CardData();
+        if (!CardData.DB_CardGetAllData(AccountId, _card, SqlTrx))
+        {
+          ErrorStr = "Account not found";
+
+          return false;
+        }
+
+        OneIsOpen = _card.IsLoggedIn;
+        if (OneIsOpen)
+        {
+          ErrorStr = "Account has a play session";
+
+          return false;
+        }
+
+        _splits = new SplitBusinessLogic().ReadSplitParameters();
+        _cash_amount = new CashAmount();
+        if (!_splits.Success
+            || !_cash_amount.CalculateCashAmount(CashMode, _splits.DataOut, new PromoBalance(_card.AccountBalance, _card.PlayerTracking.TruncatedPoints), Amount,
+                                                 IsChipsSale, true, false, _card, out _chips_prize, out _to_redeem, out _to_promo, out _to_offer,
+                                                 ValidationNumbers, IsChipsSale))
+        {
+          _cash_amount.CalculateCashAmount_GetErrorMessage(_card.AccountBalance.TotalRedeemable, Amount, _card, out ErrorStr);
+
+          return false;
+        }
+
+        _re_debit = Math.Min(_to_redeem.TotalRedeemable, _card.AccountBalance.Redeemable);
+        _promo_re_debit = _to_redeem.TotalRedeemable - _re_debit;
+
+        _sb = new StringBuilder();
+        _sb.AppendLine("UPDATE  ACCOUNTS                                                  ");
+        _sb.AppendLine("   SET  AC_RE_BALANCE       = AC_RE_BALANCE - @pReDebit             ");
+        _sb.AppendLine("      , AC_PROMO_RE_BALANCE = AC_PROMO_RE_BALANCE - @pPromoReDebit  ");
+        _sb.AppendLine("      , AC_MAX_DEVOLUTION   = AC_MAX_DEVOLUTION - @pDevolution      ");
+        _sb.AppendLine(" WHERE  AC_ACCOUNT_ID = @pAccountId;                               ");
+        _sb.AppendLine("INSERT INTO ACCOUNT_OPERATIONS (AO_DATETIME, AO_CODE, AO_ACCOUNT_ID, AO_CASHIER_SESSION_ID, AO_USER_ID ");
+        _sb.AppendLine("                              , AO_AMOUNT, AO_RE_DELTA, AO_PROMO_RE_DELTA, AO_PROMO_NR_DELTA)     ");
+        _sb.AppendLine("     VALUES (@pNow, @pCode, @pAccountId, @pCashierSessionId, @pUserId                              ");
+        _sb.AppendLine("           , @pAmount, -@pReDebit, -@pPromoReDebit, 0);                                            ");
+        _sb.AppendLine("SELECT last_insert_rowid();                                                                         ");
+
+        using (SqlCommand _cmd = new SqlCommand(_sb.ToString(), SqlTrx.Connection, SqlTrx))
+        {
+          _cmd.Parameters.Add("@pReDebit", SqlDbType.Money).Value = _re_debit;
+          _cmd.Parameters.Add("@pPromoReDebit", SqlDbType.Money).Value = _promo_re_debit;
+          _cmd.Parameters.Add("@pDevolution", SqlDbType.Money).Value = _to_redeem.Devolution;
+          _cmd.Parameters.Add("@pAccountId", SqlDbType.BigInt).Value = AccountId;
+          _cmd.Parameters.Add("@pNow", SqlDbType.DateTime).Value = DateTime.Now;
+          _cmd.Parameters.Add("@pCode", SqlDbType.Int).Value = (Int32)(OperationCode == OperationCode.NotSet ? OperationCode.CashOut : OperationCode);
+          _cmd.Parameters.Add("@pCashierSessionId", SqlDbType.BigInt).Value = CashierSessionInfo.CashierSessionId;
+          _cmd.Parameters.Add("@pUserId", SqlDbType.Int).Value = CashierSessionInfo.UserId;
+          _cmd.Parameters.Add("@pAmount", SqlDbType.Money).Value = _to_redeem.TotalRedeemable;
+
+          OperationId = Convert.ToInt64(_cmd.ExecuteScalar());
+        }
+
+        if (PrintVoucher)
+        {
+          _concepts = _to_redeem.GetConcepts(_splits.DataOut, true);
+          VoucherList.Add(Voucher.Create("Withdrawal " + OperationId + " - " + Withhold.HolderFullName, _concepts));
+        }
+
+        return true;
+      }
+      catch (Exception _ex)
+      {
+        Log.Exception(_ex);
+        ErrorStr = _ex.Message;
+      }
+
+      return false;
+    }
+  }
+}
