@@ -1,4 +1,3 @@
-using System;
 using Bralavia.Business.Common.Domain.Entities;
 using Bralavia.Business.Common.Domain.Enums;
 using Bralavia.Business.Common.UseCases.Interfaces;
