@@ -50,7 +50,7 @@ namespace Bralavia.Stubs
         public static int Main(string[] args)
         {
             int port;
-            if (args.Length != 1 || !int.TryParse(args[0], out port))
+            if (args.Length != 1 || !int.TryParse(args[0], out port) || string.IsNullOrEmpty(WGDB.ConnectionString))
             {
                 Console.Error.WriteLine("usage: SiteServer <port>   (site database: WGDB_CONNECTION)");
 
