@@ -5,7 +5,6 @@ using Bralavia.Business.Account.Domain.Entities;
 using Bralavia.Business.Account.Domain.Enums;
 using Bralavia.Business.Account.UseCases.Interfaces;
 using Bralavia.Business.Common.Adapters.Mappers;
-using Bralavia.Business.Common.Domain.Entities;
 using Bralavia.Business.Common.Domain.Enums;
 using Bralavia.Core.Adapters.DataAccess;
 using Bralavia.Core.Interfaces;
