@@ -21,13 +21,6 @@ namespace WELVOLIA.Common
       return Int32.TryParse(ReadValue(Group, Subject), NumberStyles.Integer, CultureInfo.InvariantCulture, out _value) ? _value : Default;
     }
 
-    public static Int64 GetInt64(String Group, String Subject, Int64 Default)
-    {
-      Int64 _value;
-
-      return Int64.TryParse(ReadValue(Group, Subject), NumberStyles.Integer, CultureInfo.InvariantCulture, out _value) ? _value : Default;
-    }
-
     public static Decimal GetDecimal(String Group, String Subject, Decimal Default)
     {
       Decimal _value;

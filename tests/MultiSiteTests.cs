@@ -3,9 +3,6 @@ using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using Bralavia.Business.Account.Adapters;
-using Bralavia.Business.Account.Adapters.MultiSite;
-using Bralavia.Business.Account.Interfaces.Dtos;
-using Bralavia.Business.Account.Interfaces.Dtos.Enums;
 using Bralavia.Business.Common.Interfaces.Dtos;
 using Bralavia.Database;
 using Bralavia.Stubs;
@@ -27,11 +24,11 @@ namespace Bralavia.Tests
             using (var site = new SiteServer(siteDatabase))
             {
                 site.Start(port);
-                var account = center.GetAccountById(new WebRequestInDto { SiteId = 42, Arguments = MultiSiteArguments.ToJson(accountId: 5) });
+                var account = center.GetAccountById(new WebRequestInDto { SiteId = 42, Arguments = "{\"accountId\":5}" });
                 var recharge = center.RechargeAccountBalance(new WebRequestInDto
                 {
                     SiteId = 42,
-                    Arguments = MultiSiteArguments.ToJson(accountId: 5, data: new RechargeInDto { Amount = 20, OperationCode = OperationCodeDto.CashIn })
+                    Arguments = "{\"accountId\":5,\"data\":{\"amount\":20,\"operationCode\":1}}"
                 });
 
                 Assert.True(account.Success, string.Join("; ", account.Errors.Select(e => e.Value)));
@@ -54,7 +51,7 @@ namespace Bralavia.Tests
             CreateCenter(42, FreePort());
             var center = AccountComposition.CreateMultiSiteAccountController();
 
-            var result = center.GetAccountById(new WebRequestInDto { SiteId = siteId, Arguments = MultiSiteArguments.ToJson(accountId: 5) });
+            var result = center.GetAccountById(new WebRequestInDto { SiteId = siteId, Arguments = "{\"accountId\":5}" });
 
             Assert.False(result.Success);
             Assert.Equal(status, result.HttpStatusCode);

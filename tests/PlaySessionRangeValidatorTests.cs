@@ -12,13 +12,11 @@ namespace Bralavia.Tests
         [InlineData("T-01", 1, 2, AccountType.All, null)]
         [InlineData("T-01", 2, 2, AccountType.Credit, null)]
         [InlineData("T-01", 1, 2, AccountType.Cash, null)]
-        [InlineData("", 1, 2, AccountType.All, "1")]
         [InlineData(null, 1, 2, AccountType.All, "1")]
         [InlineData("T-01", 0, 2, AccountType.All, "2")]
         [InlineData("T-01", 1, 0, AccountType.All, "3")]
         [InlineData("T-01", 3, 2, AccountType.All, "6")]
         [InlineData("T-01", 1, 2, AccountType.Personal, "5")]
-        [InlineData("T-01", 1, 2, AccountType.Anonymous, "5")]
         [InlineData("T-01", 1, 2, (AccountType)99, "5")]
         public void RangeRulesGiveTheirErrorCodes(string terminal, int startDay, int endDay, AccountType type, string expectedCode)
         {

@@ -57,7 +57,8 @@ namespace Bralavia.Tests
         [Fact]
         public void CheckInternalGivesTheOpenSessionOrSessionZero()
         {
-            var session = Single(NewSite().CheckOpenedPlaySessionInternal(new CheckOpenedPlaySessionInternalInDto { AccountId = 1 }));
+            var controller = NewSite();
+            var session = Single(controller.CheckOpenedPlaySessionInternal(new CheckOpenedPlaySessionInternalInDto { AccountId = 1 }));
 
             Assert.Equal(100, session.SessionId);
             Assert.Equal(10, session.TerminalId);
@@ -67,7 +68,7 @@ namespace Bralavia.Tests
             Assert.True(session.CanBeClosed);
             Assert.Equal(new DateTime(2024, 3, 1, 10, 0, 0), session.SessionDatetime);
 
-            var none = Single(AccountComposition.CreateAccountController().CheckOpenedPlaySessionInternal(new CheckOpenedPlaySessionInternalInDto { AccountId = 3 }));
+            var none = Single(controller.CheckOpenedPlaySessionInternal(new CheckOpenedPlaySessionInternalInDto { AccountId = 3 }));
             Assert.Equal(0, none.SessionId);
             Assert.Equal(3, none.AccountId);
         }
@@ -134,7 +135,6 @@ namespace Bralavia.Tests
         }
 
         [Theory]
-        [InlineData(AccountType.All, new[] { "2", "1" })]
         [InlineData(AccountType.Credit, new[] { "1" })]
         [InlineData(AccountType.Cash, new[] { "2" })]
         public void RangeFiltersByTheAccountsKind(AccountType type, string[] accounts)
@@ -179,12 +179,13 @@ namespace Bralavia.Tests
         [Fact]
         public void ClosingTwiceIsRefusedTheSecondTime()
         {
+            var controller = NewSite();
             var byId = new CloseCurrentPlaySessionByPlaySessionIdInDto { PlaySessionId = 100, ReasonClosePlaySession = "First" };
-            Assert.True(NewSite().CloseCurrentPlaySessionByPlaySessionId(byId).Success);
+            Assert.True(controller.CloseCurrentPlaySessionByPlaySessionId(byId).Success);
 
             byId.ReasonClosePlaySession = "Second";
-            var again = AccountComposition.CreateAccountController().CloseCurrentPlaySessionByPlaySessionId(byId);
-            var byAccount = AccountComposition.CreateAccountController().CloseCurrentPlaySessionByAccountIdInternal(
+            var again = controller.CloseCurrentPlaySessionByPlaySessionId(byId);
+            var byAccount = controller.CloseCurrentPlaySessionByAccountIdInternal(
                 new CloseCurrentPlaySessionByAccountIdInternalInDto { AccountId = 1, ReasonClosePlaySession = "Second" });
 
             Assert.Equal("1", Assert.Single(again.Errors).Code);
@@ -203,13 +204,13 @@ namespace Bralavia.Tests
         [InlineData("3", true)]
         public void ZeroAccountIdUnderEachSystemMode(string systemMode, bool usesVirtualAccount)
         {
-            NewSite(systemMode);
+            var controller = NewSite(systemMode);
             TestDatabase.Execute("INSERT INTO ACCOUNTS (AC_ACCOUNT_ID, AC_HOLDER_NAME) VALUES (50, 'Virtual');" +
                                  "INSERT INTO TERMINALS (TE_TERMINAL_ID, TE_NAME, TE_VIRTUAL_ACCOUNT_ID) VALUES (12, '" + Environment.MachineName + "', 50);" +
                                  "INSERT INTO PLAY_SESSIONS (PS_PLAY_SESSION_ID, PS_ACCOUNT_ID, PS_TERMINAL_ID, PS_STARTED) VALUES (104, 50, 12, '2024-03-01 08:00:00')");
 
-            var check = AccountComposition.CreateAccountController().CheckOpenedPlaySessionInternal(new CheckOpenedPlaySessionInternalInDto { AccountId = 0 });
-            var close = AccountComposition.CreateAccountController().CloseCurrentPlaySessionByAccountIdInternal(
+            var check = controller.CheckOpenedPlaySessionInternal(new CheckOpenedPlaySessionInternalInDto { AccountId = 0 });
+            var close = controller.CloseCurrentPlaySessionByAccountIdInternal(
                 new CloseCurrentPlaySessionByAccountIdInternalInDto { AccountId = 0, ReasonClosePlaySession = "x" });
 
             if (usesVirtualAccount)

@@ -2,7 +2,7 @@ using System;
 
 namespace WELVOLIA.Common
 {
-  public static partial class OperationVoucherParams
+  public static class OperationVoucherParams
   {
     /// <summary>
     /// Whether a voucher is generated, printed, reprinted, and how many copies.

@@ -6,7 +6,6 @@ namespace Bralavia.Enums
   /// </summary>
   public enum GU_USER_TYPE
   {
-    USER = 0,
     SYS_SYSTEM = 1,
     KIOSK = 2
   }

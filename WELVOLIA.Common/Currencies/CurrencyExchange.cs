@@ -2,7 +2,7 @@ using System;
 
 namespace WELVOLIA.Common
 {
-  public static partial class CurrencyExchange
+  public static class CurrencyExchange
   {
     /// <summary>
     /// The ISO code of the national currency: general param RegionalOptions/CurrencyISOCode.

@@ -58,20 +58,19 @@ namespace WELVOLIA.Common
     }
 
     /// <summary>
-    /// Reads the mobile bank, the cash deposited in its current session and that session's cashier
-    /// user, on a connection of its own. False when it is unknown or the read fails.
+    /// Reads the mobile bank's holder, its current session and the cash deposited in it, on a
+    /// connection of its own. False when it is unknown or the read fails.
     /// </summary>
     public static Boolean DB_MBCardGetAllData(Int64 MobileBankId, MBCardData Card, CashierSessionInfo CashierSessionInfo)
     {
       StringBuilder _sb;
 
       _sb = new StringBuilder();
-      _sb.AppendLine("SELECT  MB_TRACK_DATA, ISNULL(MB_HOLDER_NAME, ''), MB_BLOCKED, ISNULL(MB_CASHIER_SESSION_ID, 0), MB_SESSION_CLOSED  ");
-      _sb.AppendLine("      , (SELECT ISNULL(SUM(MBD_AMOUNT), 0) FROM MB_DEPOSITS                                                       ");
-      _sb.AppendLine("          WHERE MBD_MB_ID = MB_ACCOUNT_ID AND MBD_CASHIER_SESSION_ID = MB_CASHIER_SESSION_ID)                    ");
-      _sb.AppendLine("      , (SELECT CS_USER_ID FROM CASHIER_SESSIONS WHERE CS_SESSION_ID = MB_CASHIER_SESSION_ID)                    ");
-      _sb.AppendLine("  FROM  MOBILE_BANKS                                                                                              ");
-      _sb.AppendLine(" WHERE  MB_ACCOUNT_ID = @pId                                                                                      ");
+      _sb.AppendLine("SELECT  ISNULL(MB_HOLDER_NAME, ''), ISNULL(MB_CASHIER_SESSION_ID, 0)                        ");
+      _sb.AppendLine("      , (SELECT ISNULL(SUM(MBD_AMOUNT), 0) FROM MB_DEPOSITS                                      ");
+      _sb.AppendLine("          WHERE MBD_MB_ID = MB_ACCOUNT_ID AND MBD_CASHIER_SESSION_ID = MB_CASHIER_SESSION_ID)   ");
+      _sb.AppendLine("  FROM  MOBILE_BANKS                                                                             ");
+      _sb.AppendLine(" WHERE  MB_ACCOUNT_ID = @pId                                                                     ");
 
       try
       {
@@ -89,14 +88,9 @@ namespace WELVOLIA.Common
               }
 
               Card.CardId = MobileBankId;
-              Card.TrackData = _reader.GetString(0);
-              Card.CardTrackData = new CardTrackData(Card.TrackData);
-              Card.HolderName = _reader[1].ToString();
-              Card.Blocked = (Boolean)_reader[2];
-              Card.CurrentCashierSessionId = Convert.ToInt64(_reader[3]);
-              Card.SessionClosed = (Boolean)_reader[4];
-              Card.DepositCash = _reader.GetDecimal(5);
-              Card.UserId = _reader.IsDBNull(6) ? 0 : Convert.ToInt32(_reader[6]);
+              Card.HolderName = _reader[0].ToString();
+              Card.CurrentCashierSessionId = Convert.ToInt64(_reader[1]);
+              Card.DepositCash = _reader.GetDecimal(2);
             }
           }
         }
@@ -232,29 +226,19 @@ namespace WELVOLIA.Common
     }
 
     /// <summary>
-    /// Closes the mobile bank's session in the caller's transaction (and the cashier session
-    /// itself when CloseCashierSession); the voucher gives the cash deposited in the session.
+    /// Closes the mobile bank's session in the caller's transaction; the voucher gives the cash
+    /// deposited in the session. The cashier session stays open: no caller asks to close it.
     /// </summary>
     public static Boolean DB_MBCloseCashSession(MBCardData Card, CashierSessionInfo CashierSessionInfo, Int32 UserId,
                                                 out VoucherMBCardDepositCash Voucher, Boolean CloseCashierSession, SqlTransaction SqlTrx)
     {
-      StringBuilder _sb;
-
       Voucher = null;
-      _sb = new StringBuilder();
-      _sb.AppendLine("UPDATE MOBILE_BANKS SET MB_SESSION_CLOSED = 1 WHERE MB_ACCOUNT_ID = @pId;  ");
-      if (CloseCashierSession)
-      {
-        _sb.AppendLine("UPDATE CASHIER_SESSIONS SET CS_STATUS = 1, CS_CLOSING_DATE = @pNow WHERE CS_SESSION_ID = @pSessionId;");
-      }
 
       try
       {
-        using (SqlCommand _cmd = new SqlCommand(_sb.ToString(), SqlTrx.Connection, SqlTrx))
+        using (SqlCommand _cmd = new SqlCommand("UPDATE MOBILE_BANKS SET MB_SESSION_CLOSED = 1 WHERE MB_ACCOUNT_ID = @pId", SqlTrx.Connection, SqlTrx))
         {
           _cmd.Parameters.Add("@pId", SqlDbType.BigInt).Value = Card.CardId;
-          _cmd.Parameters.Add("@pSessionId", SqlDbType.BigInt).Value = CashierSessionInfo.CashierSessionId;
-          _cmd.Parameters.Add("@pNow", SqlDbType.DateTime).Value = DateTime.Now;
           _cmd.ExecuteNonQuery();
         }
 

@@ -6,7 +6,7 @@ namespace WELVOLIA.Common.MultiPromos
   /// An account's balance by bucket: redeemable, promotional redeemable and promotional not
   /// redeemable; the totals are worked out from them.
   /// </summary>
-  public partial class AccountBalance
+  public class AccountBalance
   {
     public Decimal Redeemable { get; set; }
     public Decimal PromoRedeemable { get; set; }

@@ -3,17 +3,16 @@ using System;
 namespace WELVOLIA.Common.MultiPromos
 {
   /// <summary>
-  /// An account's balance together with its points.
+  /// The balance a redeem is worked out from; the points given with it do not change a cash
+  /// redeem.
   /// </summary>
   public class PromoBalance
   {
     public AccountBalance Balance { get; set; }
-    public Points Points { get; set; }
 
     public PromoBalance(AccountBalance Balance, Points Points)
     {
       this.Balance = Balance;
-      this.Points = Points;
     }
   }
 }

@@ -3,7 +3,7 @@ using Bralavia.Business.Account.Domain.Enums;
 
 namespace WELVOLIA.Common
 {
-  public static partial class AccountOperations
+  public static class AccountOperations
   {
     /// <summary>
     /// One row of the account's operations: its code, amounts by bucket and undo state.

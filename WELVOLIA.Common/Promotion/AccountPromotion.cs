@@ -1,4 +1,3 @@
-using System;
 using Bralavia.Business.Account.Domain.Enums;
 using WELVOLIA.Common.Promotion;
 

@@ -45,7 +45,6 @@ namespace WELVOLIA.Common
       }
 
       Voucher = new VoucherPrintPreview();
-      Voucher.VoucherType = VoucherType;
       Voucher.Fields = _to_redeem.GetConcepts(_splits.DataOut, false);
 
       return true;

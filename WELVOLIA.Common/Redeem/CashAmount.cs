@@ -17,7 +17,6 @@ namespace WELVOLIA.Common
     public Decimal Devolution { get; set; }
     public Decimal Prize { get; set; }
     public Dictionary<Int32, Decimal> Taxes { get; set; }
-    public Decimal TotalTaxes { get; set; }
     public Decimal TotalRedeemAfterTaxes { get; set; }
 
     public TYPE_CASH_REDEEM()
@@ -147,6 +146,7 @@ namespace WELVOLIA.Common
     private static TYPE_CASH_REDEEM Breakdown(Decimal Gross, Decimal MaxDevolution, TypeSplitsDto Splits, Decimal TaxPct)
     {
       TYPE_CASH_REDEEM _redeem;
+      Decimal _total_taxes;
       Decimal _rest;
       Decimal _tax;
 
@@ -154,10 +154,10 @@ namespace WELVOLIA.Common
       _redeem.TotalRedeemable = Gross;
       _redeem.Devolution = Math.Min(Gross, MaxDevolution);
       _redeem.Prize = Gross - _redeem.Devolution;
-      _redeem.TotalTaxes = TaxPct == 0 ? 0 : Math.Round(_redeem.Prize * TaxPct, 2, MidpointRounding.AwayFromZero);
+      _total_taxes = TaxPct == 0 ? 0 : Math.Round(_redeem.Prize * TaxPct, 2, MidpointRounding.AwayFromZero);
 
       // Each tax is rounded on its own; the last one takes what is left of the rounded total.
-      _rest = _redeem.TotalTaxes;
+      _rest = _total_taxes;
       for (Int32 _idx = 0; _idx < Splits.TaxesOnPrize.Count && TaxPct != 0; _idx++)
       {
         _tax = _idx == Splits.TaxesOnPrize.Count - 1
@@ -166,7 +166,7 @@ namespace WELVOLIA.Common
         _redeem.Taxes[Splits.TaxesOnPrize[_idx].Index] = _tax;
         _rest -= _tax;
       }
-      _redeem.TotalRedeemAfterTaxes = Gross - _redeem.TotalTaxes;
+      _redeem.TotalRedeemAfterTaxes = Gross - _total_taxes;
 
       return _redeem;
     }

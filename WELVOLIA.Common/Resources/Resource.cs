@@ -15,11 +15,6 @@ namespace WELVOLIA.Common
     {
       string _text;
 
-      if (string.IsNullOrEmpty(Id))
-      {
-        return Id;
-      }
-
       _text = m_resource_manager.GetString(Id);
 
       return _text ?? Id;

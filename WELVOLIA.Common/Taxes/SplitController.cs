@@ -39,13 +39,14 @@ namespace Bralavia.Taxes.Application.BusinessLayer.Split
   public class SplitBusinessLogic
   {
     /// <summary>
-    /// The taxes Cashier/Tax.OnPrize.N.Pct (with their names Tax.OnPrize.N.Name), N = 1, 2, ...
-    /// up to the first one not set.
+    /// The taxes Cashier/Tax.OnPrize.N.Pct above 0 (with their names Tax.OnPrize.N.Name),
+    /// N = 1, 2, ... up to the first one not set.
     /// </summary>
     public ResponseDto<TypeSplitsDto> ReadSplitParameters()
     {
       ResponseDto<TypeSplitsDto> _response;
       String _pct;
+      Decimal _pct_value;
 
       _response = new ResponseDto<TypeSplitsDto>();
       _response.DataOut = new TypeSplitsDto();
@@ -60,12 +61,16 @@ namespace Bralavia.Taxes.Application.BusinessLayer.Split
             break;
           }
 
-          _response.DataOut.TaxesOnPrize.Add(new TaxOnPrizeDto()
+          _pct_value = GeneralParam.GetDecimal("Cashier", "Tax.OnPrize." + _idx + ".Pct", 0);
+          if (_pct_value > 0)
           {
-            Index = _idx,
-            Name = GeneralParam.GetString("Cashier", "Tax.OnPrize." + _idx + ".Name", "Tax" + _idx),
-            Pct = GeneralParam.GetDecimal("Cashier", "Tax.OnPrize." + _idx + ".Pct", 0)
-          });
+            _response.DataOut.TaxesOnPrize.Add(new TaxOnPrizeDto()
+            {
+              Index = _idx,
+              Name = GeneralParam.GetString("Cashier", "Tax.OnPrize." + _idx + ".Name", "Tax" + _idx),
+              Pct = _pct_value
+            });
+          }
         }
         _response.Success = true;
       }

@@ -1,5 +1,4 @@
 using System;
-using System.Globalization;
 
 namespace WELVOLIA.Common
 {
@@ -22,11 +21,6 @@ namespace WELVOLIA.Common
     public static implicit operator Decimal(Currency Value)
     {
       return Value.m_value;
-    }
-
-    public override String ToString()
-    {
-      return m_value.ToString(CultureInfo.InvariantCulture);
     }
   }
 }

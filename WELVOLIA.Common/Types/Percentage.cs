@@ -3,24 +3,15 @@ using System;
 namespace WELVOLIA.Common
 {
   /// <summary>
-  /// A percentage (e.g. a tax rate); converts to and from Decimal.
+  /// A percentage (e.g. a tax rate); converts to Decimal.
   /// </summary>
   public struct Percentage
   {
-    private Decimal m_value;
+    private Decimal Value { get; }
 
-    public static implicit operator Percentage(Decimal Value)
+    public static implicit operator Decimal(Percentage Pct)
     {
-      Percentage _percentage;
-
-      _percentage.m_value = Value;
-
-      return _percentage;
-    }
-
-    public static implicit operator Decimal(Percentage Value)
-    {
-      return Value.m_value;
+      return Pct.Value;
     }
   }
 }

@@ -15,7 +15,7 @@ namespace System.Data.SqlClient
     {
         private static readonly Regex IsNullCall = new Regex(@"\bISNULL\s*\(", RegexOptions.IgnoreCase);
 
-        public string CommandText { get; set; }
+        private readonly string _commandText;
 
         public SqlConnection Connection { get; set; }
 
@@ -35,7 +35,7 @@ namespace System.Data.SqlClient
 
         public SqlCommand(string commandText, SqlConnection connection, SqlTransaction transaction)
         {
-            CommandText = commandText;
+            _commandText = commandText;
             Connection = connection;
             Transaction = transaction;
         }
@@ -74,7 +74,7 @@ namespace System.Data.SqlClient
         private SqliteCommand CreateCommand()
         {
             SqliteCommand command = Connection.Inner.CreateCommand();
-            command.CommandText = IsNullCall.Replace(CommandText, "IFNULL(");
+            command.CommandText = IsNullCall.Replace(_commandText, "IFNULL(");
             command.Transaction = Transaction?.Inner;
             foreach (SqlParameter parameter in Parameters)
             {
@@ -97,9 +97,7 @@ namespace System.Data.SqlClient
 
     public sealed class SqlParameter
     {
-        public string ParameterName { get; set; }
-
-        public SqlDbType SqlDbType { get; set; }
+        internal string ParameterName { get; set; }
 
         public object Value { get; set; }
     }
@@ -108,7 +106,7 @@ namespace System.Data.SqlClient
     {
         public SqlParameter Add(string parameterName, SqlDbType sqlDbType)
         {
-            SqlParameter parameter = new SqlParameter { ParameterName = parameterName, SqlDbType = sqlDbType };
+            SqlParameter parameter = new SqlParameter { ParameterName = parameterName };
             Add(parameter);
 
             return parameter;

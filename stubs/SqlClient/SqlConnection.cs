@@ -19,10 +19,6 @@ namespace System.Data.SqlClient
             Inner = new SqliteConnection(connectionString);
         }
 
-        public string ConnectionString => Inner.ConnectionString;
-
-        public ConnectionState State => Inner.State;
-
         public void Open()
         {
             Inner.Open();

@@ -23,10 +23,6 @@ namespace System.Data.SqlClient
 
         public object this[string name] => GetValue(_reader.GetOrdinal(name));
 
-        public int FieldCount => _reader.FieldCount;
-
-        public bool HasRows => _reader.HasRows;
-
         public bool Read()
         {
             return _reader.Read();
@@ -42,11 +38,6 @@ namespace System.Data.SqlClient
             return _reader.GetInt32(ordinal);
         }
 
-        public long GetInt64(int ordinal)
-        {
-            return _reader.GetInt64(ordinal);
-        }
-
         public string GetString(int ordinal)
         {
             return _reader.GetString(ordinal);
@@ -57,17 +48,7 @@ namespace System.Data.SqlClient
             return _reader.GetDecimal(ordinal);
         }
 
-        public bool GetBoolean(int ordinal)
-        {
-            return _reader.GetBoolean(ordinal);
-        }
-
-        public DateTime GetDateTime(int ordinal)
-        {
-            return _reader.GetDateTime(ordinal);
-        }
-
-        public object GetValue(int ordinal)
+        private object GetValue(int ordinal)
         {
             if (_reader.IsDBNull(ordinal))
             {

@@ -10,7 +10,7 @@ namespace System.Data.SqlClient
     /// </summary>
     public sealed class SqlTransaction : IDisposable
     {
-        internal SqliteTransaction Inner { get; private set; }
+        internal SqliteTransaction Inner { get; }
 
         public SqlConnection Connection { get; private set; }
 

@@ -1,14 +1,13 @@
 namespace Bralavia.Business.Common.UseCases.Interfaces
 {
     /// <summary>
-    /// Reads general params by group and subject; the forms without a default give false or an
-    /// empty string when the param is absent.
+    /// Reads general params by group and subject; the form without a default gives false when the
+    /// param is absent.
     /// </summary>
     public interface IGeneralParamServices
     {
         bool GetBoolean(string group, string subject);
         bool GetBoolean(string group, string subject, bool defaultValue);
-        string GetString(string group, string subject);
         string GetString(string group, string subject, string defaultValue);
     }
 }

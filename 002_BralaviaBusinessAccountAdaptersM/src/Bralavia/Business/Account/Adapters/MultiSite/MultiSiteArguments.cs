@@ -5,8 +5,8 @@ namespace Bralavia.Business.Account.Adapters.MultiSite
     /// <summary>
     /// The arguments of a single-site AccountController method as the JSON text of a
     /// WebRequestInDto carries them, each named as the method's parameter: "accountId",
-    /// "trackData" and "data" (the method's DTO). The center and the site both read and write them
-    /// through this class and <see cref="JsonOptions"/>.
+    /// "trackData" and "data" (the method's DTO). The site reads them through this class and
+    /// <see cref="JsonOptions"/>.
     /// </summary>
     public class MultiSiteArguments
     {
@@ -15,18 +15,6 @@ namespace Bralavia.Business.Account.Adapters.MultiSite
         public long AccountId { get; set; }
         public string TrackData { get; set; }
         public JsonElement Data { get; set; }
-
-        public static string ToJson(long accountId = 0, string trackData = null, object data = null)
-        {
-            var arguments = new MultiSiteArguments
-            {
-                AccountId = accountId,
-                TrackData = trackData,
-                Data = JsonSerializer.SerializeToElement(data, JsonOptions)
-            };
-
-            return JsonSerializer.Serialize(arguments, JsonOptions);
-        }
 
         public static MultiSiteArguments FromJson(string json)
         {

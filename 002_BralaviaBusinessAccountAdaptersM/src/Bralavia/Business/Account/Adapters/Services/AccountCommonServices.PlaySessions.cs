@@ -50,60 +50,39 @@ namespace Bralavia.Business.Account.Adapters.Services
 
         public bool CloseCurrentPlaySessionByPlaySessionId(CloseCurrentPlaySessionByPlaySessionIdRequest closeCurrentPlaySessionByPlaySessionIdRequest, out CloseCurrentPlaySessionByPlaySessionIdResponse result)
         {
-            long accountId;
-
             result = new CloseCurrentPlaySessionByPlaySessionIdResponse
             {
                 PlaySessionId = closeCurrentPlaySessionByPlaySessionIdRequest.PlaySessionId,
                 ReasonClosePlaySession = closeCurrentPlaySessionByPlaySessionIdRequest.ReasonClosePlaySession
             };
+            result.AccountId = ClosePlaySession(result.PlaySessionId, result.ReasonClosePlaySession);
 
-            if (!ClosePlaySession(result.PlaySessionId, result.ReasonClosePlaySession, out accountId))
-            {
-                return false;
-            }
-            result.AccountId = accountId;
-
-            return true;
+            return result.AccountId != 0;
         }
 
         public bool CloseCurrentPlaySessionByAccountIdInternal(CloseCurrentPlaySessionByAccountIdInternalRequest closeCurrentPlaySessionByAccountIdInternalRequest, out CloseCurrentPlaySessionByAccountIdInternalResponse result)
         {
-            long playSessionId;
-
             result = new CloseCurrentPlaySessionByAccountIdInternalResponse
             {
                 AccountId = closeCurrentPlaySessionByAccountIdInternalRequest.AccountId,
                 ReasonClosePlaySession = closeCurrentPlaySessionByAccountIdInternalRequest.ReasonClosePlaySession
             };
+            result.PlaySessionId = CloseOpenedPlaySession(result.AccountId, result.ReasonClosePlaySession);
 
-            if (!CloseOpenedPlaySession(result.AccountId, result.ReasonClosePlaySession, out playSessionId))
-            {
-                return false;
-            }
-            result.PlaySessionId = playSessionId;
-
-            return true;
+            return result.PlaySessionId != 0;
         }
 
         public bool CloseCurrentPlaySessionByAccountIdExternal(CloseCurrentPlaySessionByAccountIdExternalRequest closeCurrentPlaySessionByAccountIdExternalRequest, out CloseCurrentPlaySessionByAccountIdExternalResponse result)
         {
-            long playSessionId;
-
             result = new CloseCurrentPlaySessionByAccountIdExternalResponse
             {
                 ExternalAccountId = closeCurrentPlaySessionByAccountIdExternalRequest.ExternalAccountId,
                 AccountId = Accounts.GetAccountIdSearchedByReferenceId(closeCurrentPlaySessionByAccountIdExternalRequest.ExternalAccountId),
                 ReasonClosePlaySession = closeCurrentPlaySessionByAccountIdExternalRequest.ReasonClosePlaySession
             };
+            result.PlaySessionId = CloseOpenedPlaySession(result.AccountId, result.ReasonClosePlaySession);
 
-            if (result.AccountId == -1 || !CloseOpenedPlaySession(result.AccountId, result.ReasonClosePlaySession, out playSessionId))
-            {
-                return false;
-            }
-            result.PlaySessionId = playSessionId;
-
-            return true;
+            return result.PlaySessionId != 0;
         }
 
         /// <summary>
@@ -183,39 +162,39 @@ namespace Bralavia.Business.Account.Adapters.Services
         }
 
         /// <summary>
-        /// Closes the account's open play session; false when it has none.
+        /// Closes the account's open play session and gives its id; 0 when none was closed.
         /// </summary>
-        private static bool CloseOpenedPlaySession(long accountId, string reason, out long playSessionId)
+        private static long CloseOpenedPlaySession(long accountId, string reason)
         {
             PlaySessions.PlaySessionData session;
-            long sessionAccountId;
 
-            playSessionId = 0;
-
-            if (!PlaySessions.DB_GetOpenedPlaySession(accountId, out session) || session == null)
+            if (!PlaySessions.DB_GetOpenedPlaySession(accountId, out session) || session == null
+                || ClosePlaySession(session.PlaySessionId, reason) == 0)
             {
-                return false;
+                return 0;
             }
-            playSessionId = session.PlaySessionId;
 
-            return ClosePlaySession(playSessionId, reason, out sessionAccountId);
+            return session.PlaySessionId;
         }
 
         /// <summary>
-        /// Closes the open session by hand in one transaction; false when it is not open.
+        /// Closes the open session by hand in one transaction and gives its account id; 0 when it
+        /// is not open.
         /// </summary>
-        private static bool ClosePlaySession(long playSessionId, string reason, out long accountId)
+        private static long ClosePlaySession(long playSessionId, string reason)
         {
+            long accountId;
+
             using (var trx = new DB_TRX())
             {
                 if (!PlaySessions.DB_CloseManually(playSessionId, reason, out accountId, trx.SqlTransaction))
                 {
-                    return false;
+                    return 0;
                 }
                 trx.SqlTransaction.Commit();
             }
 
-            return true;
+            return accountId;
         }
     }
 }

@@ -9,9 +9,7 @@ namespace Bralavia.Business.Account.Adapters.Services
     public partial class AccountCommonServices
     {
         /// <summary>
-        /// The account's last operation of the code in the cashier session not undone yet; false
-        /// with NoReversibleOperations when there is none, with InsuficientBalance when the
-        /// account's balances can no longer give it back. Amounts are in the national currency.
+        /// OperationUndo.GetLastReversibleOperation, mapped; the amount is in the national currency.
         /// </summary>
         public bool GetLastReversibleOperation(OperationCode CodeOperation, Domain.Entities.Account account, long CashierSessionId, out AccountOperationsOperation AccountOperation, out CurrencyIsoType IsoType, out decimal IsoAmount, out UndoError Error)
         {

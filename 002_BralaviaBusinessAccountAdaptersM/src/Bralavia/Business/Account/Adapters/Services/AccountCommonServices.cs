@@ -190,64 +190,41 @@ namespace Bralavia.Business.Account.Adapters.Services
 
         public bool WithDrawByKiosk(WithDrawByKioskRequest request, out WithDrawByKioskResponse response, out string message, out string code)
         {
-            ServiceResponse serviceResponse;
-            HttpStatusCode status;
+            WithdrawResponse data;
+            bool ok = CallKiosk(CreateKioskManager(request.KioskCode, request.Provider).Withdraw,
+                                new OperationRequest { trackData = request.TrackData, amount = request.Amount },
+                                out data, out message, out code);
 
-            CreateKioskManager(request.KioskCode, request.Provider)
-                .Withdraw(new OperationRequest { trackData = request.TrackData, amount = request.Amount }, out serviceResponse, out status);
+            response = new WithDrawByKioskResponse { HtmlVoucher = data?.htmlVoucher, Concepts = data?.concepts };
 
-            response = new WithDrawByKioskResponse();
-            if (!ReadKioskResponse(serviceResponse, out message, out code))
-            {
-                return false;
-            }
-
-            var withdrawResponse = (WithdrawResponse)serviceResponse.data;
-            response.HtmlVoucher = withdrawResponse.htmlVoucher;
-            response.Concepts = withdrawResponse.concepts;
-
-            return true;
+            return ok;
         }
 
         public bool PartialWithDrawByKiosk(PartialWithDrawByKioskRequest request, out PartialWithDrawByKioskResponse response, out string message, out string code)
         {
-            ServiceResponse serviceResponse;
-            HttpStatusCode status;
+            PartialWithdrawResponse data;
+            bool ok = CallKiosk(CreateKioskManager(request.KioskCode, request.Provider).PartialWithdraw,
+                                new OperationRequest { trackData = request.TrackData, amount = request.Amount },
+                                out data, out message, out code);
 
-            CreateKioskManager(request.KioskCode, request.Provider)
-                .PartialWithdraw(new OperationRequest { trackData = request.TrackData, amount = request.Amount }, out serviceResponse, out status);
+            response = new PartialWithDrawByKioskResponse { HtmlVoucher = data?.htmlVoucher, Concepts = data?.concepts };
 
-            response = new PartialWithDrawByKioskResponse();
-            if (!ReadKioskResponse(serviceResponse, out message, out code))
-            {
-                return false;
-            }
-
-            var partialWithdrawResponse = (PartialWithdrawResponse)serviceResponse.data;
-            response.HtmlVoucher = partialWithdrawResponse.htmlVoucher;
-            response.Concepts = partialWithdrawResponse.concepts;
-
-            return true;
+            return ok;
         }
 
         public bool DepositByKiosk(DepositByKioskRequest request, out DepositByKioskResponse response, out string message, out string code)
         {
-            ServiceResponse serviceResponse;
-            HttpStatusCode status;
+            WithdrawResponse data;
+            bool ok = CallKiosk(CreateKioskManager(request.KioskCode, request.Provider).Deposit,
+                                new OperationRequest { trackData = request.TrackData, amount = request.Amount, closeSession = request.CloseSession },
+                                out data, out message, out code);
 
-            CreateKioskManager(request.KioskCode, request.Provider)
-                .Deposit(new OperationRequest { trackData = request.TrackData, amount = request.Amount, closeSession = request.CloseSession }, out serviceResponse, out status);
+            response = new DepositByKioskResponse { HtmlVoucher = data?.htmlVoucher };
 
-            response = new DepositByKioskResponse();
-            if (!ReadKioskResponse(serviceResponse, out message, out code))
-            {
-                return false;
-            }
-
-            response.HtmlVoucher = ((WithdrawResponse)serviceResponse.data).htmlVoucher;
-
-            return true;
+            return ok;
         }
+
+        private delegate bool KioskOperation(OperationRequest request, out ServiceResponse response, out HttpStatusCode status);
 
         /// <summary>
         /// The kiosk logic of this site, for one request of the given kiosk.
@@ -259,21 +236,31 @@ namespace Bralavia.Business.Account.Adapters.Services
         }
 
         /// <summary>
-        /// False with the kiosk's message and code when it refused the request.
+        /// Runs one kiosk operation: its answer in data when it succeeds, else null data and the
+        /// kiosk's message and code.
         /// </summary>
-        private static bool ReadKioskResponse(ServiceResponse serviceResponse, out string message, out string code)
+        private static bool CallKiosk<TData>(KioskOperation operation, OperationRequest request, out TData data, out string message, out string code)
+            where TData : class
         {
+            ServiceResponse serviceResponse;
+            HttpStatusCode status;
+
+            operation(request, out serviceResponse, out status);
+
+            data = null;
             message = string.Empty;
             code = string.Empty;
-            if (serviceResponse.success)
+            if (!serviceResponse.success)
             {
-                return true;
+                message = serviceResponse.message;
+                code = serviceResponse.code.ToString();
+
+                return false;
             }
 
-            message = serviceResponse.message;
-            code = serviceResponse.code.ToString();
+            data = (TData)serviceResponse.data;
 
-            return false;
+            return true;
         }
     }
 }

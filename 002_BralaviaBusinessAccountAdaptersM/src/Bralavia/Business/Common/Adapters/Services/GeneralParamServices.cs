@@ -18,11 +18,6 @@ namespace Bralavia.Business.Common.Adapters.Services
             return GeneralParam.GetBoolean(group, subject, defaultValue);
         }
 
-        public string GetString(string group, string subject)
-        {
-            return GeneralParam.GetString(group, subject, string.Empty);
-        }
-
         public string GetString(string group, string subject, string defaultValue)
         {
             return GeneralParam.GetString(group, subject, defaultValue);
