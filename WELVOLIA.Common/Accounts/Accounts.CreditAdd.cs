@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
-using System.Data;
 using System.Data.SqlClient;
-using System.Text;
 using Bralavia.Business.Account.Domain.Enums;
 using Bralavia.Logger;
 using Bralavia.Vouchers.Application.VoucherBusinessLogics;
@@ -24,7 +22,6 @@ namespace WELVOLIA.Common
                                            out RechargeOutputParameters OutputParams, SqlTransaction SqlTrx)
     {
       CardData _card;
-      StringBuilder _sb;
       Dictionary<String, Decimal> _concepts;
       Voucher _voucher;
 
@@ -40,31 +37,8 @@ namespace WELVOLIA.Common
           return false;
         }
 
-        _sb = new StringBuilder();
-        _sb.AppendLine("UPDATE  ACCOUNTS                                                  ");
-        _sb.AppendLine("   SET  AC_RE_BALANCE       = AC_RE_BALANCE + @pRedeemable          ");
-        _sb.AppendLine("      , AC_PROMO_NR_BALANCE = AC_PROMO_NR_BALANCE + @pNotRedeemable ");
-        _sb.AppendLine("      , AC_MAX_DEVOLUTION   = AC_MAX_DEVOLUTION + @pRedeemable      ");
-        _sb.AppendLine(" WHERE  AC_ACCOUNT_ID = @pAccountId;                               ");
-        _sb.AppendLine("INSERT INTO ACCOUNT_OPERATIONS (AO_DATETIME, AO_CODE, AO_ACCOUNT_ID, AO_CASHIER_SESSION_ID, AO_USER_ID ");
-        _sb.AppendLine("                              , AO_AMOUNT, AO_RE_DELTA, AO_PROMO_RE_DELTA, AO_PROMO_NR_DELTA)     ");
-        _sb.AppendLine("     VALUES (@pNow, @pCode, @pAccountId, @pCashierSessionId, @pUserId                              ");
-        _sb.AppendLine("           , @pAmount, @pRedeemable, 0, @pNotRedeemable);                                          ");
-        _sb.AppendLine("SELECT last_insert_rowid();                                                                         ");
-
-        using (SqlCommand _cmd = new SqlCommand(_sb.ToString(), SqlTrx.Connection, SqlTrx))
-        {
-          _cmd.Parameters.Add("@pRedeemable", SqlDbType.Money).Value = (Decimal)RedeemableAmount;
-          _cmd.Parameters.Add("@pNotRedeemable", SqlDbType.Money).Value = (Decimal)NotRedeemableAmount;
-          _cmd.Parameters.Add("@pAccountId", SqlDbType.BigInt).Value = AccountId;
-          _cmd.Parameters.Add("@pNow", SqlDbType.DateTime).Value = DateTime.Now;
-          _cmd.Parameters.Add("@pCode", SqlDbType.Int).Value = (Int32)OperationCode;
-          _cmd.Parameters.Add("@pCashierSessionId", SqlDbType.BigInt).Value = CashierSessionInfo.CashierSessionId;
-          _cmd.Parameters.Add("@pUserId", SqlDbType.Int).Value = CashierSessionInfo.UserId;
-          _cmd.Parameters.Add("@pAmount", SqlDbType.Money).Value = RedeemableAmount + NotRedeemableAmount;
-
-          OutputParams.OperationId = Convert.ToInt64(_cmd.ExecuteScalar());
-        }
+        OutputParams.OperationId = AccountOperations.DB_InsertMovement(AccountId, OperationCode, CashierSessionInfo, RedeemableAmount + NotRedeemableAmount,
+                                                                       RedeemableAmount, 0, NotRedeemableAmount, RedeemableAmount, SqlTrx);
 
         OutputParams.InitialBalance = _card.AccountBalance;
         OutputParams.FinalBalance = new AccountBalance(_card.AccountBalance.Redeemable + RedeemableAmount,

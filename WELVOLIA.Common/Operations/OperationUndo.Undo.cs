@@ -129,41 +129,25 @@ namespace WELVOLIA.Common
             return false;
           }
 
+          _undo_operation_id = AccountOperations.DB_InsertMovement(_operation.AccountId, _operation.Code, InputUndoOperation.CashierSessionInfo, _operation.Amount,
+                                                                   -(Decimal)_operation.Redeemable, -(Decimal)_operation.PromoRedeemable, -(Decimal)_operation.NonRedemable,
+                                                                   -Math.Max(0, (Decimal)_operation.Redeemable), _db_trx.SqlTransaction);
+
           _sb = new StringBuilder();
-          _sb.AppendLine("UPDATE  ACCOUNTS                                                                          ");
-          _sb.AppendLine("   SET  AC_RE_BALANCE       = AC_RE_BALANCE - @pReDelta                                     ");
-          _sb.AppendLine("      , AC_PROMO_RE_BALANCE = AC_PROMO_RE_BALANCE - @pPromoReDelta                          ");
-          _sb.AppendLine("      , AC_PROMO_NR_BALANCE = AC_PROMO_NR_BALANCE - @pPromoNrDelta                          ");
-          _sb.AppendLine("      , AC_MAX_DEVOLUTION   = MAX(0, AC_MAX_DEVOLUTION - @pDevolution)                      ");
-          _sb.AppendLine(" WHERE  AC_ACCOUNT_ID = @pAccountId;                                                       ");
-          _sb.AppendLine("INSERT INTO ACCOUNT_OPERATIONS (AO_DATETIME, AO_CODE, AO_ACCOUNT_ID, AO_CASHIER_SESSION_ID ");
-          _sb.AppendLine("                              , AO_USER_ID, AO_AMOUNT, AO_RE_DELTA, AO_PROMO_RE_DELTA     ");
-          _sb.AppendLine("                              , AO_PROMO_NR_DELTA, AO_UNDO_STATUS, AO_UNDO_OPERATION_ID)  ");
-          _sb.AppendLine("     VALUES (@pNow, @pCode, @pAccountId, @pCashierSessionId                                ");
-          _sb.AppendLine("           , @pUserId, @pAmount, -@pReDelta, -@pPromoReDelta                               ");
-          _sb.AppendLine("           , -@pPromoNrDelta, @pUndoOperation, @pOperationId);                              ");
-          _sb.AppendLine("UPDATE  ACCOUNT_OPERATIONS                                                                ");
-          _sb.AppendLine("   SET  AO_UNDO_STATUS = @pUndone, AO_UNDO_OPERATION_ID = last_insert_rowid()             ");
-          _sb.AppendLine(" WHERE  AO_OPERATION_ID = @pOperationId;                                                   ");
-          _sb.AppendLine("SELECT  AO_UNDO_OPERATION_ID FROM ACCOUNT_OPERATIONS WHERE AO_OPERATION_ID = @pOperationId; ");
+          _sb.AppendLine("UPDATE  ACCOUNT_OPERATIONS                                                         ");
+          _sb.AppendLine("   SET  AO_UNDO_STATUS = @pUndoOperation, AO_UNDO_OPERATION_ID = @pOperationId     ");
+          _sb.AppendLine(" WHERE  AO_OPERATION_ID = @pUndoOperationId;                                        ");
+          _sb.AppendLine("UPDATE  ACCOUNT_OPERATIONS                                                         ");
+          _sb.AppendLine("   SET  AO_UNDO_STATUS = @pUndone, AO_UNDO_OPERATION_ID = @pUndoOperationId        ");
+          _sb.AppendLine(" WHERE  AO_OPERATION_ID = @pOperationId;                                            ");
 
           using (SqlCommand _cmd = new SqlCommand(_sb.ToString(), _db_trx.SqlTransaction.Connection, _db_trx.SqlTransaction))
           {
-            _cmd.Parameters.Add("@pReDelta", SqlDbType.Money).Value = (Decimal)_operation.Redeemable;
-            _cmd.Parameters.Add("@pPromoReDelta", SqlDbType.Money).Value = (Decimal)_operation.PromoRedeemable;
-            _cmd.Parameters.Add("@pPromoNrDelta", SqlDbType.Money).Value = (Decimal)_operation.NonRedemable;
-            _cmd.Parameters.Add("@pDevolution", SqlDbType.Money).Value = Math.Max(0, (Decimal)_operation.Redeemable);
-            _cmd.Parameters.Add("@pAccountId", SqlDbType.BigInt).Value = _operation.AccountId;
-            _cmd.Parameters.Add("@pNow", SqlDbType.DateTime).Value = DateTime.Now;
-            _cmd.Parameters.Add("@pCode", SqlDbType.Int).Value = (Int32)_operation.Code;
-            _cmd.Parameters.Add("@pCashierSessionId", SqlDbType.BigInt).Value = InputUndoOperation.CashierSessionInfo.CashierSessionId;
-            _cmd.Parameters.Add("@pUserId", SqlDbType.Int).Value = InputUndoOperation.CashierSessionInfo.UserId;
-            _cmd.Parameters.Add("@pAmount", SqlDbType.Money).Value = (Decimal)_operation.Amount;
             _cmd.Parameters.Add("@pUndoOperation", SqlDbType.Int).Value = (Int32)UndoStatus.UndoOperation;
             _cmd.Parameters.Add("@pUndone", SqlDbType.Int).Value = (Int32)UndoStatus.Undone;
             _cmd.Parameters.Add("@pOperationId", SqlDbType.BigInt).Value = _operation.OperationId;
-
-            _undo_operation_id = Convert.ToInt64(_cmd.ExecuteScalar());
+            _cmd.Parameters.Add("@pUndoOperationId", SqlDbType.BigInt).Value = _undo_operation_id;
+            _cmd.ExecuteNonQuery();
           }
 
           _db_trx.SqlTransaction.Commit();

@@ -1,9 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using System.Data;
 using System.Data.SqlClient;
-using System.Text;
 using Bralavia.Business.Account.Domain.Enums;
 using Bralavia.Constants.Legacy;
 using Bralavia.Logger;
@@ -43,7 +41,6 @@ namespace WELVOLIA.Common
       TYPE_CASH_REDEEM _to_offer;
       Decimal _re_debit;
       Decimal _promo_re_debit;
-      StringBuilder _sb;
       Dictionary<String, Decimal> _concepts;
 
       ChipsAmount = 0;
@@ -84,32 +81,8 @@ namespace WELVOLIA.Common
         _re_debit = Math.Min(_to_redeem.TotalRedeemable, _card.AccountBalance.Redeemable);
         _promo_re_debit = _to_redeem.TotalRedeemable - _re_debit;
 
-        _sb = new StringBuilder();
-        _sb.AppendLine("UPDATE  ACCOUNTS                                                  ");
-        _sb.AppendLine("   SET  AC_RE_BALANCE       = AC_RE_BALANCE - @pReDebit             ");
-        _sb.AppendLine("      , AC_PROMO_RE_BALANCE = AC_PROMO_RE_BALANCE - @pPromoReDebit  ");
-        _sb.AppendLine("      , AC_MAX_DEVOLUTION   = AC_MAX_DEVOLUTION - @pDevolution      ");
-        _sb.AppendLine(" WHERE  AC_ACCOUNT_ID = @pAccountId;                               ");
-        _sb.AppendLine("INSERT INTO ACCOUNT_OPERATIONS (AO_DATETIME, AO_CODE, AO_ACCOUNT_ID, AO_CASHIER_SESSION_ID, AO_USER_ID ");
-        _sb.AppendLine("                              , AO_AMOUNT, AO_RE_DELTA, AO_PROMO_RE_DELTA, AO_PROMO_NR_DELTA)     ");
-        _sb.AppendLine("     VALUES (@pNow, @pCode, @pAccountId, @pCashierSessionId, @pUserId                              ");
-        _sb.AppendLine("           , @pAmount, -@pReDebit, -@pPromoReDebit, 0);                                            ");
-        _sb.AppendLine("SELECT last_insert_rowid();                                                                         ");
-
-        using (SqlCommand _cmd = new SqlCommand(_sb.ToString(), SqlTrx.Connection, SqlTrx))
-        {
-          _cmd.Parameters.Add("@pReDebit", SqlDbType.Money).Value = _re_debit;
-          _cmd.Parameters.Add("@pPromoReDebit", SqlDbType.Money).Value = _promo_re_debit;
-          _cmd.Parameters.Add("@pDevolution", SqlDbType.Money).Value = _to_redeem.Devolution;
-          _cmd.Parameters.Add("@pAccountId", SqlDbType.BigInt).Value = AccountId;
-          _cmd.Parameters.Add("@pNow", SqlDbType.DateTime).Value = DateTime.Now;
-          _cmd.Parameters.Add("@pCode", SqlDbType.Int).Value = (Int32)(OperationCode == OperationCode.NotSet ? OperationCode.CashOut : OperationCode);
-          _cmd.Parameters.Add("@pCashierSessionId", SqlDbType.BigInt).Value = CashierSessionInfo.CashierSessionId;
-          _cmd.Parameters.Add("@pUserId", SqlDbType.Int).Value = CashierSessionInfo.UserId;
-          _cmd.Parameters.Add("@pAmount", SqlDbType.Money).Value = _to_redeem.TotalRedeemable;
-
-          OperationId = Convert.ToInt64(_cmd.ExecuteScalar());
-        }
+        OperationId = AccountOperations.DB_InsertMovement(AccountId, OperationCode == OperationCode.NotSet ? OperationCode.CashOut : OperationCode, CashierSessionInfo,
+                                                          _to_redeem.TotalRedeemable, -_re_debit, -_promo_re_debit, 0, -_to_redeem.Devolution, SqlTrx);
 
         if (PrintVoucher)
         {
