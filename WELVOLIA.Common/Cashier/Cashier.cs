@@ -8,7 +8,7 @@ using Bralavia.Logger;
 
 namespace WELVOLIA.Common
 {
-  public static partial class Cashier
+  public static class Cashier
   {
     /// <summary>
     /// The open cashier session of the system user of UserType on the cashier terminal named

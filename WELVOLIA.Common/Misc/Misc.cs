@@ -6,7 +6,7 @@ using Bralavia.Logger;
 
 namespace WELVOLIA.Common
 {
-  public static partial class Misc
+  public static class Misc
   {
     public static void WriteLog(String Message, Log.Type Type)
     {
