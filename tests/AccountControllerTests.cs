@@ -63,7 +63,7 @@ namespace Bralavia.Tests
 
         private static RechargeInDto Recharge(decimal amount)
         {
-            return new RechargeInDto { Amount = amount, OperationCode = OperationCodeDto.CashIn };
+            return new RechargeInDto { Amount = amount, OperationCode = OperationCodeDto.CashIn, JunketInfo = new JunketsBusinessLogicDto { FlyerCode = "FLY-1", Amount = amount } };
         }
 
         [Fact]

@@ -12,8 +12,8 @@ namespace Bralavia.Business.Account.UseCases.Mappers.Profiles
         public RechargeProfile()
         {
           // JunketsBusinessLogic
-          CreateMap<JunketsErrorCode, JunketsErrorCodeDto>();
-          CreateMap<JunketsBusinessLogic, JunketsBusinessLogicDto>();
+          CreateMap<JunketsErrorCodeDto, JunketsErrorCode>();
+          CreateMap<JunketsBusinessLogicDto, JunketsBusinessLogic>();
 
           // Account
           CreateMap<AccountBalanceDto, AccountBalance>();
