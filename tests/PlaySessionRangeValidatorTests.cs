@@ -27,7 +27,7 @@ namespace Bralavia.Tests
                 EndDate = endDay == 0 ? DateTime.MinValue : new DateTime(2024, 3, endDay),
                 Type = type
             };
-            GetPlaySessionByRangeValidator validator = new GetPlaySessionByRangeValidator(request) { InDto = request };
+            GetPlaySessionByRangeValidator validator = new GetPlaySessionByRangeValidator(request);
 
             Assert.Equal(expectedCode == null, validator.Validate());
             Assert.Equal(expectedCode, validator.ErrorMessage?.Code);

@@ -12,13 +12,11 @@ namespace Bralavia.Business.Account.UseCases.Validators
         public GetPlaySessionsByRangeRequest InDto { get; set; }
 
 
-        /// <summary>
-        /// The argument is ignored. InDto must be set through the property before Validate, or the
-        /// checks fail on a null request.
-        /// </summary>
         public GetPlaySessionByRangeValidator(
             GetPlaySessionsByRangeRequest inDto)
-        { }
+        {
+            InDto = inDto;
+        }
 
         public override bool Validate()
         {

@@ -275,8 +275,7 @@ namespace Bralavia.Business.Account.UseCases.Validators
             var basicres = _accountCommonServices.GetResourceString(resource);
             basicres = string.IsNullOrEmpty(openCloseLoop) ? basicres : string.Format(basicres + " " + openCloseLoop);
 
-            // The combined text is passed through GetResourceString once more before use.
-            return new UndoOperationCodeTypes(operationCode, cashierFormFuncionality, _accountCommonServices.GetResourceString(basicres));
+            return new UndoOperationCodeTypes(operationCode, cashierFormFuncionality, basicres);
         }
     }
 }
