@@ -633,8 +633,8 @@ namespace ExternalKiosk.Business
           }
         }
 
-        // The transaction is committed here, so the rollback in finally only runs when the commit
-        // was not reached.
+        // The transaction is committed here; a failure before it leaves the transaction to be
+        // rolled back when finally disposes it.
         _sql_trx.Commit();
 
         if (_mobile_bank_id != 0)
@@ -650,6 +650,7 @@ namespace ExternalKiosk.Business
       catch (Exception _ex)
       {
         Log.Exception(_ex);
+        _valid = false;
       }
       finally
       {
@@ -836,8 +837,8 @@ namespace ExternalKiosk.Business
         Log.Exception(_ex);
         var _response = new ServiceResponse()
         {
-          code = (int)Enum.Parse(typeof(ErrorStatusCode), _ex.Message.Substring(0, _ex.Message.IndexOf('-') - 1), true),
-          message = _ex.Message.Substring(0, _ex.Message.IndexOf('-') - 1) + " -",
+          code = _ex.Message.IndexOf('-') < 0 ? (int)ErrorStatusCode.BadRequest : (int)Enum.Parse(typeof(ErrorStatusCode), _ex.Message.Substring(0, _ex.Message.IndexOf('-') - 1), true),
+          message = _ex.Message.IndexOf('-') < 0 ? _ex.Message : _ex.Message.Substring(0, _ex.Message.IndexOf('-') - 1) + " -",
           success = false
         };
 
