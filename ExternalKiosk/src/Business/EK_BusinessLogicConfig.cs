@@ -45,8 +45,7 @@ namespace ExternalKiosk.Business
         public static void ExtendedLog(String Msg)
         {
             // The setting is read on every call, so a change takes effect without a restart.
-            int iMode = GeneralParam.GetInt32("ExternalKiosk", "Log.Mode", 1);
-            if (iMode == 99)
+            if (GeneralParam.GetInt32("ExternalKiosk", "Log.Mode", 1) == 99)
             {
                 Log.Message(Msg);
             }

@@ -35,9 +35,9 @@ namespace ExternalKiosk.Business
             }
         }
 
-        public EK_BusinessLogicManager(int KioskId, String IP, String Provider, String RequestID, int SiteID)
+        public EK_BusinessLogicManager(int KioskCode, String IP, String Provider, String RequestID, int SiteID)
         {
-            m_kiosk_code = KioskId;
+            m_kiosk_code = KioskCode;
             m_ip = IP;
             m_provider = Provider;
             m_request_id = RequestID;

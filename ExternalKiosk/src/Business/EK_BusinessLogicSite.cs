@@ -116,8 +116,7 @@ namespace ExternalKiosk.Business
         {
           // Patron data
           Misc.WriteLog("[KR_BusinessLogicSite] GetCardData (IsPatronCard)", Log.Type.Message);
-          ServiceResponse _serviceResponse = new ServiceResponse();
-          _serviceResponse = GetPatronInfo(_kiosk_id, TrackData, _card_data);
+          ServiceResponse _serviceResponse = GetPatronInfo(_kiosk_id, TrackData, _card_data);
 
           if (!_serviceResponse.success)
           {
@@ -169,7 +168,7 @@ namespace ExternalKiosk.Business
       decimal _amount_per_payment;
       CardData _card_data = new CardData();
       ServiceResponse _service_response;
-      ServiceResponse serviceResponse;
+      ServiceResponse _preview_response;
       ServiceResponse _withdraw_response;
 
       try
@@ -241,11 +240,11 @@ namespace ExternalKiosk.Business
           Misc.WriteLog("[KR_BusinessLogicSite] Withdraw (Withdraw preview)", Log.Type.Message);
           // The preview runs before any write so its tax breakdown can be returned alongside the
           // voucher.
-          serviceResponse = WithdrawPreview(_account_id, amount, cashMode);
+          _preview_response = WithdrawPreview(_account_id, amount, cashMode);
 
-          if (!serviceResponse.success)
+          if (!_preview_response.success)
           {
-            throw new Exception(serviceResponse.message);
+            throw new Exception(_preview_response.message);
           }
 
           // Post withdraw
@@ -272,7 +271,7 @@ namespace ExternalKiosk.Business
           _service_response.SaveObject<WithdrawResponse>(new WithdrawResponse()
           {
             htmlVoucher = ((WithdrawResponse)_withdraw_response.data).htmlVoucher,
-            concepts = ((WithdrawResponse)serviceResponse.data).concepts
+            concepts = ((WithdrawResponse)_preview_response.data).concepts
           });
         }
         else
@@ -280,7 +279,7 @@ namespace ExternalKiosk.Business
           _service_response.SaveObject<PartialWithdrawResponse>(new PartialWithdrawResponse()
           {
             htmlVoucher = ((PartialWithdrawResponse)_withdraw_response.data).htmlVoucher,
-            concepts = ((PartialWithdrawResponse)serviceResponse.data).concepts
+            concepts = ((PartialWithdrawResponse)_preview_response.data).concepts
           });
         }
 
@@ -315,7 +314,7 @@ namespace ExternalKiosk.Business
       Int32 _kiosk_id;
       Boolean _enabled;
       ServiceResponse _response = new ServiceResponse();
-      String _operation_voucher_params;
+      String _voucher_html;
       String _msg_error;
       CountRTransaction _kiosk_r_trans;
       VoucherMBCardDepositCash _closing_voucher;
@@ -324,7 +323,7 @@ namespace ExternalKiosk.Business
       _kiosk_name = String.Empty;
       _kiosk_id = 0;
       _enabled = false;
-      _operation_voucher_params = String.Empty;
+      _voucher_html = String.Empty;
       _msg_error = String.Empty;
       _response.message = String.Empty;
       _closing_voucher = null;
@@ -338,7 +337,7 @@ namespace ExternalKiosk.Business
         // Zero and negative deposits are refused before any database access.
         if (amount <= 0)
         {
-          _response.code = 403;
+          _response.code = (int)ErrorStatusCode.Forbidden;
           _response.message = "ProcessDatacenterRequest. IsMountValid: Error invalid amount to deposit.";
           Log.Error("ProcessDatacenterRequest. IsMountValid: Error invalid amount to deposit.");
           Response = _response;
@@ -350,7 +349,7 @@ namespace ExternalKiosk.Business
 
         if (!IsKioskValid(KioskCode, KioskProvider, out _kiosk_id, out _kiosk_name, out _enabled))
         {
-          _response.code = 403;
+          _response.code = (int)ErrorStatusCode.Forbidden;
           _response.message = "ProcessDatacenterRequest. IsKioskValid: Error reading External Kiosk.";
           Log.Error("ProcessDatacenterRequest. IsKioskValid: Error reading External Kiosk: " + _kiosk_id);
           Response = _response;
@@ -360,7 +359,7 @@ namespace ExternalKiosk.Business
 
         if (!_enabled)
         {
-          _response.code = 403;
+          _response.code = (int)ErrorStatusCode.Forbidden;
           _response.message = "ProcessDatacenterRequest. IsKioskValid: Error kiosk disabled.";
           Log.Error("ProcessDatacenterRequest. IsKioskValid: Error Kiosk disabled: " + _kiosk_id);
           Response = _response;
@@ -381,7 +380,7 @@ namespace ExternalKiosk.Business
         // Check open MB Session
         if (MobileBank.DB_IsClosedSesionMB(_mobile_bank_id, _db_trx.SqlTransaction))
         {
-          _response.code = 403;
+          _response.code = (int)ErrorStatusCode.Forbidden;
           _response.message = "ProcessDatacenterRequest. MBSessionClose: Mobile bank session is closed.";
           Log.Error("ProcessDatacenterRequest. MBSessionClose: Mobile bank session is closed: " + MBTrackData);
           Response = _response;
@@ -393,7 +392,7 @@ namespace ExternalKiosk.Business
         if (!MobileBank.DB_MBCardGetAllData(_mobile_bank_id, _mb_card_data, _cashier_session_info))
         {
           Misc.WriteLog("[KR_BusinessLogicSite] DB_MBCardGetAllData (Reading card)", Log.Type.Message);
-          _response.code = 401;
+          _response.code = (int)ErrorStatusCode.Unauthorized;
           _response.message = "Cash Deposit: DB_MBCardGetAllData. Error reading card. Mobile Bank: " + MBTrackData;
           Log.Error("btn_cash_deposit_Click: DB_MBCardGetAllData. Error reading card. Mobile Bank: " + MBTrackData);
           Response = _response;
@@ -404,7 +403,7 @@ namespace ExternalKiosk.Business
         if (!CountR.DB_UpdateCountRActivity(KioskCode, _db_trx.SqlTransaction))
         {
           Misc.WriteLog("[KR_BusinessLogicSite] DB_UpdateCountRActivity (Error updating the external kiosk session.)", Log.Type.Message);
-          _response.code = 401;
+          _response.code = (int)ErrorStatusCode.Unauthorized;
           _response.message = "Error updating the external kiosk session.";
           Log.Error("Error updating the external kiosk session.");
           Response = _response;
@@ -422,14 +421,14 @@ namespace ExternalKiosk.Business
         // session close below uses its own separate transaction.
         if (!MobileBank.DB_MBCardCashDeposit(_mb_card_data, amount, _cashier_session_info
                                            , _cashier_session_info.CashierSessionId
-                                           , out _operation_voucher_params
+                                           , out _voucher_html
                                            , out _msg_error
                                            , true
                                            , _kiosk_r_trans
                                            , _db_trx))
         {
           Misc.WriteLog("[KR_BusinessLogicSite] DB_MBCardCashDeposit (Returning cash)", Log.Type.Message);
-          _response.code = 401;
+          _response.code = (int)ErrorStatusCode.Unauthorized;
           _response.message = "Cash_Deposit: " + _msg_error;
           Log.Error("btn_cash_deposit_Click: " + _msg_error);
           Response = _response;
@@ -462,12 +461,12 @@ namespace ExternalKiosk.Business
       // first.
       if (_closing_voucher != null)
       {
-        _operation_voucher_params += _closing_voucher.VoucherHTML;
+        _voucher_html += _closing_voucher.VoucherHTML;
       }
 
       _response.SaveObject<WithdrawResponse>(new WithdrawResponse()
       {
-        htmlVoucher = _operation_voucher_params
+        htmlVoucher = _voucher_html
       });
 
       Response = _response;
@@ -765,7 +764,7 @@ namespace ExternalKiosk.Business
       ServiceResponse _service_response;
       CardData _card_data = new CardData();
       VoucherPrintPreview _voucher;
-      Dictionary<string, decimal> _taxes = new Dictionary<string, decimal>();
+      Dictionary<string, decimal> _concepts = new Dictionary<string, decimal>();
 
       Misc.WriteLog("[KR_BusinessLogicSite] WithdrawPreview (Get withdraw preview)", Log.Type.Message);
       try
@@ -805,12 +804,12 @@ namespace ExternalKiosk.Business
             {
               // Dictionary.Add throws on a duplicate key, so two fields that map to the same
               // configured tax name fail the whole preview.
-              _taxes.Add(GeneralParam.GetString("Cashier", "Tax.OnPrize." + _item.Key.Substring(3, 1) + ".Name", "Tax" + _item.Key.Substring(3, 1)), _item.Value);
+              _concepts.Add(GeneralParam.GetString("Cashier", "Tax.OnPrize." + _item.Key.Substring(3, 1) + ".Name", "Tax" + _item.Key.Substring(3, 1)), _item.Value);
             }
           }
           else
           {
-            _taxes.Add(_item.Key, _item.Value);
+            _concepts.Add(_item.Key, _item.Value);
           }
         }
 
@@ -819,14 +818,14 @@ namespace ExternalKiosk.Business
         {
           _service_response.SaveObject<WithdrawResponse>(new WithdrawResponse()
           {
-            concepts = _taxes
+            concepts = _concepts
           });
         }
         else
         {
           _service_response.SaveObject<PartialWithdrawResponse>(new PartialWithdrawResponse()
           {
-            concepts = _taxes
+            concepts = _concepts
           });
         }
 
@@ -846,7 +845,7 @@ namespace ExternalKiosk.Business
       }
     }
 
-    private static ServiceResponse Withdraw(Int64 AccountId, Decimal Amount, int Code, CashierSessionInfo CashierSessionInfo, CountRSession CountRSessionInfo, DB_TRX DbTrx, CASH_MODE cashMode = CASH_MODE.TOTAL_REDEEM)
+    private static ServiceResponse Withdraw(Int64 AccountId, Decimal Amount, int KioskCode, CashierSessionInfo CashierSessionInfo, CountRSession CountRSessionInfo, DB_TRX DbTrx, CASH_MODE cashMode = CASH_MODE.TOTAL_REDEEM)
     {
       OperationCode _operation_code;
       ParamsTicketOperation _params_ticket;
@@ -855,7 +854,7 @@ namespace ExternalKiosk.Business
       String _error_str = String.Empty;
 
       Currency _chips_amount;
-      ArrayList _field_list;
+      ArrayList _voucher_list;
       PaymentOrder _payment_order;
       CardData _card_data;
 
@@ -864,14 +863,14 @@ namespace ExternalKiosk.Business
 
       List<VoucherValidationNumber> _commission_validations;
 
-      Boolean _a_is_system_redeem;
+      Boolean _is_system_redeem;
       Boolean _one_is_open;
 
       Int64 _operation_id;
       Int64 voucher_id;
 
       _one_is_open = false;
-      _a_is_system_redeem = true;
+      _is_system_redeem = true;
       _commission_validations = new List<VoucherValidationNumber>();
 
       _payment_order = new PaymentOrder();
@@ -890,7 +889,7 @@ namespace ExternalKiosk.Business
 
         // Runs on the caller's transaction, so the activity update rolls back with the rest if the
         // withdrawal fails later.
-        if (!CountR.DB_UpdateCountRActivity(Code, DbTrx.SqlTransaction))
+        if (!CountR.DB_UpdateCountRActivity(KioskCode, DbTrx.SqlTransaction))
         {
           throw new Exception("Unauthorized - ln(632) Error updating the external kiosk session.");
         }
@@ -985,10 +984,10 @@ namespace ExternalKiosk.Business
                                                   , null
                                                   , _operation_code
                                                   , DbTrx.SqlTransaction
-                                                  , _a_is_system_redeem
+                                                  , _is_system_redeem
                                                   , CashierSessionInfo
                                                   , out _chips_amount
-                                                  , out _field_list
+                                                  , out _voucher_list
                                                   , out _one_is_open
                                                   , out _error_str
                                                   , ref _operation_id
@@ -1024,7 +1023,7 @@ namespace ExternalKiosk.Business
 
         // Every voucher produced by the redeem is concatenated in list order into one HTML block
         // for the kiosk to print.
-        foreach (Voucher _voucher in _field_list)
+        foreach (Voucher _voucher in _voucher_list)
         {
           _voucher_html += _voucher.VoucherHTML;
         }
