@@ -69,15 +69,15 @@ namespace Bralavia.Business.Account.UseCases.Interactors
     private void CloseCurrentPlaySessionByAccountId(CloseCurrentPlaySessionByAccountIdExternalRequest closeCurrentPlaySessionByAccountIdExternalRequest)
     {
       bool success = false;
-      CloseCurrentPlaySessionByAccountIdExternalResponse CloseCurrentPlaySessionByAccountIdExternalResponse = new CloseCurrentPlaySessionByAccountIdExternalResponse();
+      CloseCurrentPlaySessionByAccountIdExternalResponse closeCurrentPlaySessionByAccountIdExternalResponse = new CloseCurrentPlaySessionByAccountIdExternalResponse();
       if (closeCurrentPlaySessionByAccountIdExternalRequest != null)
       {
-        success = _accountCommonServices.CloseCurrentPlaySessionByAccountIdExternal(closeCurrentPlaySessionByAccountIdExternalRequest, out CloseCurrentPlaySessionByAccountIdExternalResponse);
+        success = _accountCommonServices.CloseCurrentPlaySessionByAccountIdExternal(closeCurrentPlaySessionByAccountIdExternalRequest, out closeCurrentPlaySessionByAccountIdExternalResponse);
       }
 
       if (success)
       {
-        _builder.AddValue(_domainToOutDtoMapper.Map(CloseCurrentPlaySessionByAccountIdExternalResponse));
+        _builder.AddValue(_domainToOutDtoMapper.Map(closeCurrentPlaySessionByAccountIdExternalResponse));
         _builder.AddMessage("Close current play session was successfully");
       }
 

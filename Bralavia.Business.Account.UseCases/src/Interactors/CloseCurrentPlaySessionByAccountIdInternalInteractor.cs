@@ -91,17 +91,17 @@ namespace Bralavia.Business.Account.UseCases.Interactors
         /// </summary>
         private void CloseCurrentPlaySessionByAccountId(Domain.Entities.CloseCurrentPlaySessionByAccountIdInternalRequest closeCurrentPlaySessionByAccountIdInternalRequest)
         {
-            var closeCurrentPlaySessionByAccountIdInternalDevelopOK = false;
+            var success = false;
             var closeCurrentPlaySessionByAccountIdInternalResponse = new Domain.Entities.CloseCurrentPlaySessionByAccountIdInternalResponse();
 
             if (closeCurrentPlaySessionByAccountIdInternalRequest != null)
             {
                 // The out parameter replaces the response created above, so what gets mapped is
                 // whatever the service returns.
-                closeCurrentPlaySessionByAccountIdInternalDevelopOK = _accountCommonServices.CloseCurrentPlaySessionByAccountIdInternal(closeCurrentPlaySessionByAccountIdInternalRequest, out closeCurrentPlaySessionByAccountIdInternalResponse);
+                success = _accountCommonServices.CloseCurrentPlaySessionByAccountIdInternal(closeCurrentPlaySessionByAccountIdInternalRequest, out closeCurrentPlaySessionByAccountIdInternalResponse);
             }
 
-            if (closeCurrentPlaySessionByAccountIdInternalDevelopOK)
+            if (success)
             {
                 _builder.AddValue(_domainToOutDtoMapper.Map(closeCurrentPlaySessionByAccountIdInternalResponse));
                 _builder.AddMessage("Close current play session was successfully");

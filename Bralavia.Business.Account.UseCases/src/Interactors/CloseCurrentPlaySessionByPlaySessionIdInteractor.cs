@@ -89,18 +89,18 @@ namespace Bralavia.Business.Account.UseCases.Interactors
         /// </summary>
         private void CloseCurrentPlaySessionByPlaySessionId(Domain.Entities.CloseCurrentPlaySessionByPlaySessionIdRequest closeCurrentPlaySessionByPlaySessionIdRequest)
         {
-            var closeCurrentPlaySessionByPlaySessionIdDevelopOK = false;
-            var closeCurrentPlaySeddionIdResponse = new Domain.Entities.CloseCurrentPlaySessionByPlaySessionIdResponse();
+            var success = false;
+            var closeCurrentPlaySessionByPlaySessionIdResponse = new Domain.Entities.CloseCurrentPlaySessionByPlaySessionIdResponse();
 
             if (closeCurrentPlaySessionByPlaySessionIdRequest != null)
             {
                 // The service's out value replaces the placeholder response above.
-                closeCurrentPlaySessionByPlaySessionIdDevelopOK = _accountCommonServices.CloseCurrentPlaySessionByPlaySessionId(closeCurrentPlaySessionByPlaySessionIdRequest, out closeCurrentPlaySeddionIdResponse);
+                success = _accountCommonServices.CloseCurrentPlaySessionByPlaySessionId(closeCurrentPlaySessionByPlaySessionIdRequest, out closeCurrentPlaySessionByPlaySessionIdResponse);
             }
 
-            if (closeCurrentPlaySessionByPlaySessionIdDevelopOK)
+            if (success)
             {
-                _builder.AddValue(_domainToOutDtoMapper.Map(closeCurrentPlaySeddionIdResponse));
+                _builder.AddValue(_domainToOutDtoMapper.Map(closeCurrentPlaySessionByPlaySessionIdResponse));
                 _builder.AddMessage("Close current play session was successfully");
             }
             else

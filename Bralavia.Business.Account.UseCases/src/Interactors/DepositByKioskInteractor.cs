@@ -51,7 +51,7 @@ namespace Bralavia.Business.Account.UseCases.Interactors
 
                     if (validator.Validate())
                     {
-                        DepositBykiosk(depositByKioskRequest);
+                        DepositByKiosk(depositByKioskRequest);
                     }
                     else
                     {
@@ -75,7 +75,7 @@ namespace Bralavia.Business.Account.UseCases.Interactors
         /// Performs the deposit and records the outcome. A failure always adds the generic error
         /// "1" first, then the service's own code and message when either is present.
         /// </summary>
-        private void DepositBykiosk(Domain.Entities.DepositByKioskRequest depositByKioskRequest)
+        private void DepositByKiosk(Domain.Entities.DepositByKioskRequest depositByKioskRequest)
         {
             bool dataRetrieved = false;
             string errorMessage = string.Empty;

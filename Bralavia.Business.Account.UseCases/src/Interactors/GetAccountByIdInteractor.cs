@@ -43,8 +43,7 @@ namespace Bralavia.Business.Account.UseCases.Interactors
 
                 if (account is not null)
                 {
-                    var getAccountByIdOutDto = _domainToOutDtoMapper.Map(account);
-                    _builder.AddValue(getAccountByIdOutDto);
+                    _builder.AddValue(_domainToOutDtoMapper.Map(account));
                     _builder.AddMessage("data was retrieved successfully");
                 }
                 else

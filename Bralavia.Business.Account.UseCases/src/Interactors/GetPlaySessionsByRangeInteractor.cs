@@ -83,19 +83,19 @@ namespace Bralavia.Business.Account.UseCases.Interactors
         /// </summary>
         private void GetPlaySessionsByRange(Domain.Entities.GetPlaySessionsByRangeRequest getPlaySessionsByRangeRequest)
         {
-            bool checkOpenedPlaySessionDevelopOK = false;
-            Domain.Entities.GetPlaySessionsByRangeResponse checkOpenedPlaySessionDevelopReponse = new Domain.Entities.GetPlaySessionsByRangeResponse();
+            bool success = false;
+            Domain.Entities.GetPlaySessionsByRangeResponse getPlaySessionsByRangeResponse = new Domain.Entities.GetPlaySessionsByRangeResponse();
 
             if (getPlaySessionsByRangeRequest != null)
             {
-                checkOpenedPlaySessionDevelopOK = _accountCommonServices.GetPlaySessionsByRange(getPlaySessionsByRangeRequest, out checkOpenedPlaySessionDevelopReponse);
+                success = _accountCommonServices.GetPlaySessionsByRange(getPlaySessionsByRangeRequest, out getPlaySessionsByRangeResponse);
             }
 
-            if (checkOpenedPlaySessionDevelopOK)
+            if (success)
             {
                 // An empty list still counts as success: no values are added, but the success
                 // message is. For example, three sessions add three values.
-                foreach (Domain.Entities.PlaySessionsByRange playSessionsByRange in checkOpenedPlaySessionDevelopReponse.playSessionsByRanges)
+                foreach (Domain.Entities.PlaySessionsByRange playSessionsByRange in getPlaySessionsByRangeResponse.playSessionsByRanges)
                 {
                     _builder.AddValue(_domainToOutDtoMapper.Map(playSessionsByRange));
                 }

@@ -50,7 +50,7 @@ namespace Bralavia.Business.Account.UseCases.Interactors
 
                     if (validator.Validate())
                     {
-                        PartialWithdrawBykiosk(partialWithDrawByKioskRequest);
+                        PartialWithdrawByKiosk(partialWithDrawByKioskRequest);
                     }
                     else
                     {
@@ -73,7 +73,7 @@ namespace Bralavia.Business.Account.UseCases.Interactors
         /// Performs the withdrawal. On failure, the generic error "1" always comes first, followed
         /// by the service's code and message when either is non-empty.
         /// </summary>
-        private void PartialWithdrawBykiosk(Domain.Entities.PartialWithDrawByKioskRequest partialWithDrawByKioskRequest)
+        private void PartialWithdrawByKiosk(Domain.Entities.PartialWithDrawByKioskRequest partialWithDrawByKioskRequest)
         {
             bool dataRetrieved = false;
             string errorMessage= string.Empty;

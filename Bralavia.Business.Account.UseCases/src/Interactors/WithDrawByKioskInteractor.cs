@@ -49,19 +49,19 @@ namespace Bralavia.Business.Account.UseCases.Interactors
                 };
                 if (withDrawByKioskRequest != null)
                 {
-                    var _withDrawByKioskValidator = new WithDrawByKioskValidator(_accountCommonServices
+                    var validator = new WithDrawByKioskValidator(_accountCommonServices
                         , _generalParamServices
                         , withDrawByKioskRequest);
-                    if (_withDrawByKioskValidator.Validate())
+                    if (validator.Validate())
                     {
-                        WithdrawBykiosk(withDrawByKioskRequest);
+                        WithdrawByKiosk(withDrawByKioskRequest);
                     }
                     else
                     {
                         // Validation failures come back with status OK plus an error message, so
                         // callers must look at the messages, not the status.
                         _builder.AddHttpStatusCode(HttpStatusCode.OK);
-                        _builder.AddMessageError(_withDrawByKioskValidator.ErrorMessage);
+                        _builder.AddMessageError(validator.ErrorMessage);
                     }
                 }
 
@@ -75,7 +75,7 @@ namespace Bralavia.Business.Account.UseCases.Interactors
             return _builder.Create();
         }
 
-        private void WithdrawBykiosk(WithDrawByKioskRequest withDrawByKioskRequest)
+        private void WithdrawByKiosk(WithDrawByKioskRequest withDrawByKioskRequest)
         {
             bool ok = false;
             string message = string.Empty;

@@ -57,8 +57,6 @@ namespace Bralavia.Business.Account.UseCases.Validators
 
         private void ValidateAccountType()
         {
-            var accountType = InDto.Type;
-
             // Any enum value other than All, Credit or Cash is rejected, including undefined
             // numeric casts.
             if (InDto.Type != Domain.Enums.AccountType.All

@@ -81,7 +81,7 @@ namespace Bralavia.Business.Account.UseCases.Validators
         /// </summary>
         private void FillAmount()
         {
-            if (((Currency)_recharge.Amount).Decimal > 0)
+            if (_recharge.Amount > 0)
             {
                 _recharge.RedeemableAmountToAdd = new Currency() { Decimal = _recharge.Amount, CurrencyIsoCode = _accountCommonServices.NationalCurrency };
 

@@ -24,7 +24,7 @@ namespace Bralavia.Business.Account.UseCases.Validators
         private readonly IGeneralParamServices _generalParamServices;
         private readonly IAccountRepository _accountRepository;
         private readonly InputUndoOperation _inputUndoOperation;
-        private AccountOperationsOperation accountOperationsOperation;
+        private AccountOperationsOperation _accountOperationsOperation;
 
         private UndoError _undoError;
 
@@ -86,11 +86,11 @@ namespace Bralavia.Business.Account.UseCases.Validators
 
         private void ValidateGetLastReversibleOperation()
         {
-            // Fills accountOperationsOperation and _undoError as out values; the other outputs are
+            // Fills _accountOperationsOperation and _undoError as out values; the other outputs are
             // ignored.
             var result = _accountCommonServices.GetLastReversibleOperation(_inputUndoOperation.OperationCode,
                 _inputUndoOperation.Account,
-                _inputUndoOperation.CashierSessionInfo.CashierSessionId, out accountOperationsOperation,
+                _inputUndoOperation.CashierSessionInfo.CashierSessionId, out _accountOperationsOperation,
                 out _, out _, out _undoError);
             
             if (!result)
@@ -117,9 +117,9 @@ namespace Bralavia.Business.Account.UseCases.Validators
 
         private void ValidateAccountOperationsOperation()
         {
-            if(accountOperationsOperation!=null)
+            if(_accountOperationsOperation!=null)
             {
-                _inputUndoOperation.OperationIdForUndo = accountOperationsOperation.OperationId;
+                _inputUndoOperation.OperationIdForUndo = _accountOperationsOperation.OperationId;
                 return;
             }
 
@@ -174,7 +174,7 @@ namespace Bralavia.Business.Account.UseCases.Validators
         private void ValidateAmountInformation()
         {
             // Zero passes this check; only a negative amount is rejected.
-            if (accountOperationsOperation.Amount.Decimal < 0)
+            if (_accountOperationsOperation.Amount.Decimal < 0)
             {
                 base.ErrorMessage = new MessageError { Code = "1", Value = "Amount value must be greater than 0." };
             }
@@ -199,12 +199,12 @@ namespace Bralavia.Business.Account.UseCases.Validators
 
         private bool IsCheckProfilePermissions(CashierFormFuncionality cashierFormFuncionality, out string strError)
         {
-            return CkeckPermissions(cashierFormFuncionality, TypeOperation.UNDO_OPERATION, out strError);
+            return CheckPermissions(cashierFormFuncionality, TypeOperation.UNDO_OPERATION, out strError);
         }
 
-        private bool CkeckPermissions(CashierFormFuncionality CashierFormFuncionality, TypeOperation TypeOperation, out string Error)
+        private bool CheckPermissions(CashierFormFuncionality cashierFormFuncionality, TypeOperation typeOperation, out string error)
         {
-            return _cashierServices.CheckPermissions(CashierFormFuncionality, TypeOperation, out Error);
+            return _cashierServices.CheckPermissions(cashierFormFuncionality, typeOperation, out error);
         }
 
         /// <summary>
@@ -272,10 +272,10 @@ namespace Bralavia.Business.Account.UseCases.Validators
         /// </summary>
         private UndoOperationCodeTypes CreateUndoOperationCodeType(OperationCode operationCode, CashierFormFuncionality cashierFormFuncionality, string resource, string openCloseLoop = "")
         {
-            var basicres = _accountCommonServices.GetResourceString(resource);
-            basicres = string.IsNullOrEmpty(openCloseLoop) ? basicres : string.Format(basicres + " " + openCloseLoop);
+            var resourceText = _accountCommonServices.GetResourceString(resource);
+            resourceText = string.IsNullOrEmpty(openCloseLoop) ? resourceText : string.Format(resourceText + " " + openCloseLoop);
 
-            return new UndoOperationCodeTypes(operationCode, cashierFormFuncionality, basicres);
+            return new UndoOperationCodeTypes(operationCode, cashierFormFuncionality, resourceText);
         }
     }
 }
