@@ -9,11 +9,11 @@ namespace Bralavia.Business.Account.Adapters.Mappers
     /// </summary>
     public class AccountBalanceMapper
     {
-        private readonly AccountBalanceEgmMapper _accountBalanceEgm;
+        private readonly AccountBalanceEgmMapper _accountBalanceEgmMapper;
 
         public AccountBalanceMapper()
         {
-            _accountBalanceEgm = new AccountBalanceEgmMapper();
+            _accountBalanceEgmMapper = new AccountBalanceEgmMapper();
         }
 
         public WELVOLIA.Common.MultiPromos.AccountBalance MapAccountBalance(Bralavia.Business.Account.Domain.Entities.AccountBalance accountBalance)
@@ -72,9 +72,9 @@ namespace Bralavia.Business.Account.Adapters.Mappers
                 TotalBalance = accountBalance.TotalBalance,
                 TotalNotRedeemable = accountBalance.TotalNotRedeemable,
                 TotalRedeemable = accountBalance.TotalRedeemable,
-                BalanceEgm = _accountBalanceEgm.MapDomainAccountBalanceEgm(accountBalance.BalanceEGM),
+                BalanceEgm = _accountBalanceEgmMapper.MapDomainAccountBalanceEgm(accountBalance.BalanceEGM),
                 BalanceEgmReservedFbm =
-                    _accountBalanceEgm.MapDomainAccountBalanceEgm(accountBalance.BalanceEGMReservedFBM),
+                    _accountBalanceEgmMapper.MapDomainAccountBalanceEgm(accountBalance.BalanceEGMReservedFBM),
                 TotalPayable = accountBalance.TotalPayable,
                 TotalTax = accountBalance.TotalTax
             };

@@ -21,12 +21,11 @@ namespace Bralavia.Business.Account.Adapters.Mappers
             };
         }
 
-        public WELVOLIA.Common.Points MapPoints(Points truncatedPoints)
+        public WELVOLIA.Common.Points MapPoints(Points points)
         {
             // A null input makes Value null, and the result then depends on the explicit
             // conversion from null.
-            var pointConvert = (WELVOLIA.Common.Points)truncatedPoints?.Value;
-            return pointConvert;
+            return (WELVOLIA.Common.Points)points?.Value;
         }
     }
 }

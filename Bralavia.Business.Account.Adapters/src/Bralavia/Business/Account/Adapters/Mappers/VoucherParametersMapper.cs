@@ -13,18 +13,18 @@ namespace Bralavia.Business.Account.Adapters.Mappers
         /// A null input yields a new VoucherParameters with default settings, never null.
         /// </summary>
         public VoucherParameters MapVoucherParameters(
-            OperationVoucherParams.VoucherParameters modelVoucherParamerers)
+            OperationVoucherParams.VoucherParameters modelVoucherParameters)
         {
-            if (modelVoucherParamerers == null)
+            if (modelVoucherParameters == null)
             {
                 return new VoucherParameters();
             }
             return new VoucherParameters
             {
-                Generate = modelVoucherParamerers.Generate,
-                Print = modelVoucherParamerers.Print,
-                Reprint = modelVoucherParamerers.Reprint,
-                PrintCopy = modelVoucherParamerers.PrintCopy
+                Generate = modelVoucherParameters.Generate,
+                Print = modelVoucherParameters.Print,
+                Reprint = modelVoucherParameters.Reprint,
+                PrintCopy = modelVoucherParameters.PrintCopy
             };
         }
     }

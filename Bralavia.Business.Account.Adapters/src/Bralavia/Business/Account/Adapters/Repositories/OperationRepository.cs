@@ -13,21 +13,21 @@ namespace Bralavia.Business.Account.Adapters.Repositories
     /// </summary>
     public class OperationRepository : Repository, IOperationRepository
     {
-        private readonly InputUndoOperationMapper _inputUndoOperation;
+        private readonly InputUndoOperationMapper _inputUndoOperationMapper;
         private readonly UndoOperationMapper _undoOperationMapper;
 
         public OperationRepository(IWgdbConnectionAdapter connection) : base(connection)
         {
-            _inputUndoOperation = new InputUndoOperationMapper();
+            _inputUndoOperationMapper = new InputUndoOperationMapper();
             _undoOperationMapper = new UndoOperationMapper();
         }
 
         public OutputUndoOperation UndoOperation(InputUndoOperation inputUndoOperation)
         {
-            ArrayList outputUndoOperation;
-            if (WELVOLIA.Common.OperationUndo.UndoOperation(_inputUndoOperation.MapInputUndoOperation(inputUndoOperation),
-                    out outputUndoOperation))
-                return _undoOperationMapper.MapUndoOperation(outputUndoOperation);
+            ArrayList voucherList;
+            if (WELVOLIA.Common.OperationUndo.UndoOperation(_inputUndoOperationMapper.MapInputUndoOperation(inputUndoOperation),
+                    out voucherList))
+                return _undoOperationMapper.MapUndoOperation(voucherList);
             // When the library reports failure, an empty result is returned rather than an
             // exception, so callers must inspect the result to tell failure from success.
             return new OutputUndoOperation();

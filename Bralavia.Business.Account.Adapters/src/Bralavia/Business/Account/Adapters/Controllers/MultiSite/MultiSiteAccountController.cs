@@ -26,12 +26,12 @@ namespace Bralavia.Business.Account.Adapters.Controllers.MultiSite
         private readonly IInteractorRequestHandler<WebRequestInDto, WithDrawByKioskOutDto> _multiSiteWithDrawByKiosk;
         private readonly IInteractorRequestHandler<WebRequestInDto, PartialWithDrawByKioskOutDto> _multiSitePartialWithDrawByKiosk;
         private readonly IInteractorRequestHandler<WebRequestInDto, DepositByKioskOutDto> _multiSiteDepositByKiosk;
-        private readonly IInteractorRequestHandler<WebRequestInDto, CheckOpenedPlaySessionInternalOutDto> _multisiteCheckOpenedPlaySessionInternal;
-        private readonly IInteractorRequestHandler<WebRequestInDto, CheckOpenedPlaySessionExternalOutDto> _multisiteCheckOpenedPlaySessionExternal;
-        private readonly IInteractorRequestHandler<WebRequestInDto, CloseCurrentPlaySessionByPlaySessionIdOutDto> _multisiteCloseCurrentPlaySessionByPlaySessionId;
-        private readonly IInteractorRequestHandler<WebRequestInDto, CloseCurrentPlaySessionByAccountIdInternalOutDto> _multisiteCloseCurrentPlaySessionByAccountIdInternal;
-        private readonly IInteractorRequestHandler<WebRequestInDto, CloseCurrentPlaySessionByAccountIdExternalOutDto> _multisiteCloseCurrentPlaySessionByAccountIdExternal;
-        private readonly IInteractorRequestHandler<WebRequestInDto, GetPlaySessionsByRangeOutDto> _multisiteGetPlaySessionsByRange;
+        private readonly IInteractorRequestHandler<WebRequestInDto, CheckOpenedPlaySessionInternalOutDto> _multiSiteCheckOpenedPlaySessionInternal;
+        private readonly IInteractorRequestHandler<WebRequestInDto, CheckOpenedPlaySessionExternalOutDto> _multiSiteCheckOpenedPlaySessionExternal;
+        private readonly IInteractorRequestHandler<WebRequestInDto, CloseCurrentPlaySessionByPlaySessionIdOutDto> _multiSiteCloseCurrentPlaySessionByPlaySessionId;
+        private readonly IInteractorRequestHandler<WebRequestInDto, CloseCurrentPlaySessionByAccountIdInternalOutDto> _multiSiteCloseCurrentPlaySessionByAccountIdInternal;
+        private readonly IInteractorRequestHandler<WebRequestInDto, CloseCurrentPlaySessionByAccountIdExternalOutDto> _multiSiteCloseCurrentPlaySessionByAccountIdExternal;
+        private readonly IInteractorRequestHandler<WebRequestInDto, GetPlaySessionsByRangeOutDto> _multiSiteGetPlaySessionsByRange;
 
         /// <summary>
         /// The handlers are told apart only by their output DTO type, since all share the
@@ -39,7 +39,7 @@ namespace Bralavia.Business.Account.Adapters.Controllers.MultiSite
         /// type, or construction fails or binds the wrong handler.
         /// </summary>
         public MultiSiteAccountController(
-            IInteractorRequestHandler<WebRequestInDto, GetAccountByIdOutDto> multisiteGetAccountById,
+            IInteractorRequestHandler<WebRequestInDto, GetAccountByIdOutDto> multiSiteGetAccountById,
             IInteractorRequestHandler<WebRequestInDto, GetAccountByTrackDataOutDto> multiSiteGetAccountByTrackData,
             IInteractorRequestHandler<WebRequestInDto, RechargeOutDto> multiSiteRechargeAccountBalance,
             IInteractorRequestHandler<WebRequestInDto, RechargeByTrackDataOutDto> multiSiteRechargeAccountBalanceByTrackData,
@@ -48,17 +48,17 @@ namespace Bralavia.Business.Account.Adapters.Controllers.MultiSite
             IInteractorRequestHandler<WebRequestInDto, WithDrawByKioskOutDto> multiSiteWithDrawByKiosk,
             IInteractorRequestHandler<WebRequestInDto, PartialWithDrawByKioskOutDto> multiSitePartialWithDrawByKiosk,
             IInteractorRequestHandler<WebRequestInDto, DepositByKioskOutDto> multiSiteDepositByKiosk,
-            IInteractorRequestHandler<WebRequestInDto, CheckOpenedPlaySessionInternalOutDto> multisiteCheckOpenedPlaySessionInternal,
-            IInteractorRequestHandler<WebRequestInDto, CheckOpenedPlaySessionExternalOutDto> multisiteCheckOpenedPlaySessionExternal,
-            IInteractorRequestHandler<WebRequestInDto, CloseCurrentPlaySessionByPlaySessionIdOutDto> multisiteCloseCurrentPlaySessionByPlaySessionId,
-            IInteractorRequestHandler<WebRequestInDto, CloseCurrentPlaySessionByAccountIdInternalOutDto> multisiteCloseCurrentPlaySessionByAccountIdInternal,
-            IInteractorRequestHandler<WebRequestInDto, CloseCurrentPlaySessionByAccountIdExternalOutDto> multisiteCloseCurrentPlaySessionByAccountIdExternal,
-            IInteractorRequestHandler<WebRequestInDto, GetPlaySessionsByRangeOutDto> multisiteGetPlaySessionsByRange
+            IInteractorRequestHandler<WebRequestInDto, CheckOpenedPlaySessionInternalOutDto> multiSiteCheckOpenedPlaySessionInternal,
+            IInteractorRequestHandler<WebRequestInDto, CheckOpenedPlaySessionExternalOutDto> multiSiteCheckOpenedPlaySessionExternal,
+            IInteractorRequestHandler<WebRequestInDto, CloseCurrentPlaySessionByPlaySessionIdOutDto> multiSiteCloseCurrentPlaySessionByPlaySessionId,
+            IInteractorRequestHandler<WebRequestInDto, CloseCurrentPlaySessionByAccountIdInternalOutDto> multiSiteCloseCurrentPlaySessionByAccountIdInternal,
+            IInteractorRequestHandler<WebRequestInDto, CloseCurrentPlaySessionByAccountIdExternalOutDto> multiSiteCloseCurrentPlaySessionByAccountIdExternal,
+            IInteractorRequestHandler<WebRequestInDto, GetPlaySessionsByRangeOutDto> multiSiteGetPlaySessionsByRange
         )
         {
             // No null checks are made here; a missing handler surfaces only as a
             // NullReferenceException when its method is first called, not at startup.
-            _multiSiteGetAccountById = multisiteGetAccountById;
+            _multiSiteGetAccountById = multiSiteGetAccountById;
             _multiSiteGetAccountByTrackData = multiSiteGetAccountByTrackData;
             _multiSiteRechargeAccountBalance = multiSiteRechargeAccountBalance;
             _multiSiteRechargeAccountBalanceByTrackData = multiSiteRechargeAccountBalanceByTrackData;
@@ -67,14 +67,12 @@ namespace Bralavia.Business.Account.Adapters.Controllers.MultiSite
             _multiSiteWithDrawByKiosk = multiSiteWithDrawByKiosk;
             _multiSitePartialWithDrawByKiosk = multiSitePartialWithDrawByKiosk;
             _multiSiteDepositByKiosk = multiSiteDepositByKiosk;
-            // Fields from here on are spelled "multisite" rather than "multiSite"; keep that
-            // spelling when searching or renaming so these five fields are not missed.
-            _multisiteCheckOpenedPlaySessionInternal = multisiteCheckOpenedPlaySessionInternal;
-            _multisiteCheckOpenedPlaySessionExternal = multisiteCheckOpenedPlaySessionExternal;
-            _multisiteCloseCurrentPlaySessionByPlaySessionId = multisiteCloseCurrentPlaySessionByPlaySessionId;
-            _multisiteCloseCurrentPlaySessionByAccountIdInternal = multisiteCloseCurrentPlaySessionByAccountIdInternal;
-            _multisiteCloseCurrentPlaySessionByAccountIdExternal = multisiteCloseCurrentPlaySessionByAccountIdExternal;
-            _multisiteGetPlaySessionsByRange = multisiteGetPlaySessionsByRange;
+            _multiSiteCheckOpenedPlaySessionInternal = multiSiteCheckOpenedPlaySessionInternal;
+            _multiSiteCheckOpenedPlaySessionExternal = multiSiteCheckOpenedPlaySessionExternal;
+            _multiSiteCloseCurrentPlaySessionByPlaySessionId = multiSiteCloseCurrentPlaySessionByPlaySessionId;
+            _multiSiteCloseCurrentPlaySessionByAccountIdInternal = multiSiteCloseCurrentPlaySessionByAccountIdInternal;
+            _multiSiteCloseCurrentPlaySessionByAccountIdExternal = multiSiteCloseCurrentPlaySessionByAccountIdExternal;
+            _multiSiteGetPlaySessionsByRange = multiSiteGetPlaySessionsByRange;
         }
         /// <summary>
         /// Returns whatever the handler yields, including failure results, without inspecting or
@@ -135,11 +133,11 @@ namespace Bralavia.Business.Account.Adapters.Controllers.MultiSite
         /// </summary>
         public IRequestResult<CheckOpenedPlaySessionInternalOutDto> CheckOpenedPlaySessionInternal(WebRequestInDto data)
         {
-            return _multisiteCheckOpenedPlaySessionInternal.Handle(data);
+            return _multiSiteCheckOpenedPlaySessionInternal.Handle(data);
         }
         public IRequestResult<CheckOpenedPlaySessionExternalOutDto> CheckOpenedPlaySessionExternal(WebRequestInDto data)
         {
-            return _multisiteCheckOpenedPlaySessionExternal.Handle(data);
+            return _multiSiteCheckOpenedPlaySessionExternal.Handle(data);
         }
         /// <summary>
         /// Closing by play session id has a single variant, unlike closing by account id, which is
@@ -147,15 +145,15 @@ namespace Bralavia.Business.Account.Adapters.Controllers.MultiSite
         /// </summary>
         public IRequestResult<CloseCurrentPlaySessionByPlaySessionIdOutDto> CloseCurrentPlaySessionByPlaySessionId(WebRequestInDto data)
         {
-            return _multisiteCloseCurrentPlaySessionByPlaySessionId.Handle(data);
+            return _multiSiteCloseCurrentPlaySessionByPlaySessionId.Handle(data);
         }
         public IRequestResult<CloseCurrentPlaySessionByAccountIdInternalOutDto> CloseCurrentPlaySessionByAccountIdInternal(WebRequestInDto data)
         {
-            return _multisiteCloseCurrentPlaySessionByAccountIdInternal.Handle(data);
+            return _multiSiteCloseCurrentPlaySessionByAccountIdInternal.Handle(data);
         }
         public IRequestResult<CloseCurrentPlaySessionByAccountIdExternalOutDto> CloseCurrentPlaySessionByAccountIdExternal(WebRequestInDto data)
         {
-            return _multisiteCloseCurrentPlaySessionByAccountIdExternal.Handle(data);
+            return _multiSiteCloseCurrentPlaySessionByAccountIdExternal.Handle(data);
         }
         /// <summary>
         /// Any range bounds travel inside the request DTO; this method passes them through
@@ -163,7 +161,7 @@ namespace Bralavia.Business.Account.Adapters.Controllers.MultiSite
         /// </summary>
         public IRequestResult<GetPlaySessionsByRangeOutDto> GetPlaySessionsByRange(WebRequestInDto data)
         {
-            return _multisiteGetPlaySessionsByRange.Handle(data);
+            return _multiSiteGetPlaySessionsByRange.Handle(data);
         }
     }
 }
