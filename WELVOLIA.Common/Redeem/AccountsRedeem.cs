@@ -41,7 +41,6 @@ namespace WELVOLIA.Common
       TYPE_CASH_REDEEM _to_offer;
       Decimal _re_debit;
       Decimal _promo_re_debit;
-      Dictionary<String, Decimal> _concepts;
 
       ChipsAmount = 0;
       VoucherList = new ArrayList();
@@ -86,8 +85,7 @@ namespace WELVOLIA.Common
 
         if (PrintVoucher)
         {
-          _concepts = _to_redeem.GetConcepts(_splits.DataOut, true);
-          VoucherList.Add(Voucher.Create("Withdrawal " + OperationId + " - " + Withhold.HolderFullName, _concepts));
+          VoucherList.Add(Voucher.Create("Withdrawal " + OperationId + " - " + Withhold.HolderFullName, _to_redeem.GetConcepts(_splits.DataOut, true)));
         }
 
         return true;

@@ -13,11 +13,7 @@ namespace WELVOLIA.Common
 
     public static string String(string Id)
     {
-      string _text;
-
-      _text = m_resource_manager.GetString(Id);
-
-      return _text ?? Id;
+      return m_resource_manager.GetString(Id) ?? Id;
     }
 
     /// <summary>

@@ -29,9 +29,9 @@ namespace WELVOLIA.Common
       InternalTrackData = TrackData;
       IsCorrectTrackData = !String.IsNullOrEmpty(TrackData);
 
-      foreach (Char _digit in TrackData ?? String.Empty)
+      foreach (Char _char in TrackData ?? String.Empty)
       {
-        if (_digit < '0' || _digit > '9')
+        if (_char < '0' || _char > '9')
         {
           IsCorrectTrackData = false;
         }

@@ -153,40 +153,40 @@ namespace Bralavia.Stubs
         /// <summary>
         /// The 15 operations of IMultiSiteAccountController, each by the single-site method.
         /// </summary>
-        private string Call(string operation, MultiSiteArguments a)
+        private string Call(string operation, MultiSiteArguments arguments)
         {
             switch (operation)
             {
                 case nameof(IMultiSiteAccountController.GetAccountById):
-                    return Json(_controller.GetAccountById(a.AccountId));
+                    return Json(_controller.GetAccountById(arguments.AccountId));
                 case nameof(IMultiSiteAccountController.GetAccountByTrackData):
-                    return Json(_controller.GetAccountByTrackData(a.TrackData));
+                    return Json(_controller.GetAccountByTrackData(arguments.TrackData));
                 case nameof(IMultiSiteAccountController.RechargeAccountBalance):
-                    return Json(_controller.RechargeAccountBalance(a.AccountId, a.DataAs<RechargeInDto>()));
+                    return Json(_controller.RechargeAccountBalance(arguments.AccountId, arguments.DataAs<RechargeInDto>()));
                 case nameof(IMultiSiteAccountController.RechargeAccountBalanceByTrackData):
-                    return Json(_controller.RechargeAccountBalanceByTrackData(a.TrackData, a.DataAs<RechargeInDto>()));
+                    return Json(_controller.RechargeAccountBalanceByTrackData(arguments.TrackData, arguments.DataAs<RechargeInDto>()));
                 case nameof(IMultiSiteAccountController.UndoLastOperation):
-                    return Json(_controller.UndoLastOperation(a.AccountId, a.DataAs<UndoOperationInDto>()));
+                    return Json(_controller.UndoLastOperation(arguments.AccountId, arguments.DataAs<UndoOperationInDto>()));
                 case nameof(IMultiSiteAccountController.UndoLastOperationByTrackData):
-                    return Json(_controller.UndoLastOperationByTrackData(a.TrackData, a.DataAs<UndoOperationInDto>()));
+                    return Json(_controller.UndoLastOperationByTrackData(arguments.TrackData, arguments.DataAs<UndoOperationInDto>()));
                 case nameof(IMultiSiteAccountController.WithdrawByKiosk):
-                    return Json(_controller.WithdrawByKiosk(a.DataAs<WithDrawByKioskInDto>()));
+                    return Json(_controller.WithdrawByKiosk(arguments.DataAs<WithDrawByKioskInDto>()));
                 case nameof(IMultiSiteAccountController.PartialWithdrawByKiosk):
-                    return Json(_controller.PartialWithdrawByKiosk(a.DataAs<PartialWithDrawByKioskInDto>()));
+                    return Json(_controller.PartialWithdrawByKiosk(arguments.DataAs<PartialWithDrawByKioskInDto>()));
                 case nameof(IMultiSiteAccountController.DepositByKiosk):
-                    return Json(_controller.DepositByKiosk(a.DataAs<DepositByKioskInDto>()));
+                    return Json(_controller.DepositByKiosk(arguments.DataAs<DepositByKioskInDto>()));
                 case nameof(IMultiSiteAccountController.CheckOpenedPlaySessionInternal):
-                    return Json(_controller.CheckOpenedPlaySessionInternal(a.DataAs<CheckOpenedPlaySessionInternalInDto>()));
+                    return Json(_controller.CheckOpenedPlaySessionInternal(arguments.DataAs<CheckOpenedPlaySessionInternalInDto>()));
                 case nameof(IMultiSiteAccountController.CheckOpenedPlaySessionExternal):
-                    return Json(_controller.CheckOpenedPlaySessionExternal(a.DataAs<CheckOpenedPlaySessionExternalInDto>()));
+                    return Json(_controller.CheckOpenedPlaySessionExternal(arguments.DataAs<CheckOpenedPlaySessionExternalInDto>()));
                 case nameof(IMultiSiteAccountController.CloseCurrentPlaySessionByPlaySessionId):
-                    return Json(_controller.CloseCurrentPlaySessionByPlaySessionId(a.DataAs<CloseCurrentPlaySessionByPlaySessionIdInDto>()));
+                    return Json(_controller.CloseCurrentPlaySessionByPlaySessionId(arguments.DataAs<CloseCurrentPlaySessionByPlaySessionIdInDto>()));
                 case nameof(IMultiSiteAccountController.CloseCurrentPlaySessionByAccountIdInternal):
-                    return Json(_controller.CloseCurrentPlaySessionByAccountIdInternal(a.DataAs<CloseCurrentPlaySessionByAccountIdInternalInDto>()));
+                    return Json(_controller.CloseCurrentPlaySessionByAccountIdInternal(arguments.DataAs<CloseCurrentPlaySessionByAccountIdInternalInDto>()));
                 case nameof(IMultiSiteAccountController.CloseCurrentPlaySessionByAccountIdExternal):
-                    return Json(_controller.CloseCurrentPlaySessionByAccountIdExternal(a.DataAs<CloseCurrentPlaySessionByAccountIdExternalInDto>()));
+                    return Json(_controller.CloseCurrentPlaySessionByAccountIdExternal(arguments.DataAs<CloseCurrentPlaySessionByAccountIdExternalInDto>()));
                 case nameof(IMultiSiteAccountController.GetPlaySessionsByRange):
-                    return Json(_controller.GetPlaySessionsByRange(a.DataAs<GetPlaySessionsByRangeInDto>()));
+                    return Json(_controller.GetPlaySessionsByRange(arguments.DataAs<GetPlaySessionsByRangeInDto>()));
                 default:
                     return null;
             }
